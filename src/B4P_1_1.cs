@@ -416,20 +416,7 @@ String mradFormat="";
 String nfFormat="";
 	try
 	{
-	// Demo limits are applied by overwriting the inputs before the empty checks. An empty angolo
-	// or bersaglio makes double.Parse throw here first.
-	if (double.Parse(__main_angolo.Text,cul)<7)
-{
-__main_angolo.Text="7";
-MessageBox.Show("Con versione Demo: Angolo Min = 7", "0",MessageBoxButtons.OK,MessageBoxIcon.Question);
-	}
-	if (double.Parse(__main_bersaglio.Text,cul)>40)
-{
-__main_bersaglio.Text="40";
-MessageBox.Show("Con versione Demo: Bersaglio Max = 40", "0",MessageBoxButtons.OK,MessageBoxIcon.Question);
-	}
-	// The comma is turned into a dot so the text parses with cul, but only after the demo checks
-	// above have already parsed it.
+	// The comma is turned into a dot so the text parses with cul.
 	__main_bersaglio.Text=__main_bersaglio.Text.Replace(','.ToString(cul),'.'.ToString(cul));
 	__main_angolo.Text=__main_angolo.Text.Replace(','.ToString(cul),'.'.ToString(cul));
 	if (__main_bersaglio.Text==""||__main_bersaglio.Text==" ")
@@ -450,6 +437,17 @@ MessageBox.Show("Valore angolo?", "Wolf_Pocket",MessageBoxButtons.OK);
 	}
 	else 
 	{
+	// Demo limits are applied by overwriting the inputs, once both are given.
+	if (double.Parse(__main_angolo.Text,cul)<7)
+{
+__main_angolo.Text="7";
+MessageBox.Show("Con versione Demo: Angolo Min = 7", "0",MessageBoxButtons.OK,MessageBoxIcon.Question);
+	}
+	if (double.Parse(__main_bersaglio.Text,cul)>40)
+{
+__main_bersaglio.Text="40";
+MessageBox.Show("Con versione Demo: Bersaglio Max = 40", "0",MessageBoxButtons.OK,MessageBoxIcon.Question);
+	}
 	if (__main_checkbox3.Checked.ToString(cul).ToLower(cul)=="true")
 {
 // MOA reading: 34.3775 scales cm/MOA to metres. Example: 40 cm / 7 × 34.3775 ≈ 196 m at full zoom.

@@ -242,9 +242,15 @@ if(((double)(__main_delta.Value))>=((double)(__main_distmax.Value)))
 {
 __main_delta.Value=(decimal)((int)((double)(__main_distmax.Value)));
 }
+// A step below 1 would never advance the loop below, so no table is built.
+if(((double)(__main_delta.Value))<1d)
+{MessageBox.Show("Il valore Delta deve essere maggiore di zero","Errore",MessageBoxButtons.OK,MessageBoxIcon.None,MessageBoxDefaultButton.Button1);
+__main_delta.BackColor=Color.FromArgb(-65536);
+__main_delta.Focus();
+}
 // This caps the table at about 500 rows. For example, DistMax 1000, DistMin 10 and Delta 1 give
 // 990 steps, so no table is built.
-if(((((double)(__main_distmax.Value))-((double)(__main_distmin.Value)))/((double)(__main_delta.Value)))>500d)
+else if(((((double)(__main_distmax.Value))-((double)(__main_distmin.Value)))/((double)(__main_delta.Value)))>500d)
 {
 MessageBox.Show("Diminuire D_Max o aumentare Delta","Wolf_Pocket",MessageBoxButtons.OK,MessageBoxIcon.None,MessageBoxDefaultButton.Button1);
 }

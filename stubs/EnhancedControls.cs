@@ -33,7 +33,8 @@ namespace Dbasic.EnhancedControls
 
 		/// <summary>
 		/// Makes this form the visible screen and hides the one shown before it. Before the message
-		/// loop runs, the form is only recorded: Application.Run(shownForm) shows it.
+		/// loop runs (the main form has no window yet), the form is only recorded:
+		/// Application.Run(shownForm) shows it.
 		/// </summary>
 		public void show()
 		{
@@ -43,7 +44,7 @@ namespace Dbasic.EnhancedControls
 			if (program.mainForm == null) {
 				program.mainForm = this;
 			}
-			if (Application.MessageLoop) {
+			if (program.mainForm.IsHandleCreated) {
 				Show();
 				Activate();
 				if (previous != null && previous != this) {

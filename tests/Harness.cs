@@ -100,6 +100,7 @@ namespace Dbasic.Tests
 					timer.Dispose();
 				}
 			});
+			thread.IsBackground = true;
 			thread.SetApartmentState(ApartmentState.STA);
 			thread.Start();
 			if (!thread.Join(TimeSpan.FromMinutes(2))) {
@@ -118,8 +119,11 @@ namespace Dbasic.Tests
 					continue;
 				}
 				Messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+				Button[] buttons = box.Controls.OfType<Button>().ToArray();
 				string answer = Answers.Count > 0 ? Answers.Dequeue() : null;
-				box.Controls.OfType<Button>().First(b => answer == null || b.Text == answer).PerformClick();
+				// Past 50 boxes the program is caught in a loop of dialogs: the last button ("No") ends it.
+				Button button = Messages.Count > 50 ? buttons.Last() : buttons.First(b => answer == null || b.Text == answer);
+				button.PerformClick();
 			}
 		}
 
@@ -158,6 +162,15 @@ namespace Dbasic.Tests
 				// A check box toggles, then raises Click, as under the mouse.
 				typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
 			}
+		}
+
+		/// <summary>
+		/// A key pressed while the control has the focus.
+		/// </summary>
+		public void Press(string name, char key)
+		{
+			Assert.True(this[name].Focus(), name + " takes no focus");
+			typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this[name], new object[] { new KeyPressEventArgs(key) });
 		}
 
 		/// <summary>
