@@ -227,6 +227,8 @@ namespace Dbasic {
 			__main_opzioni = AddControl(__main_cervopocket, "__main_opzioni", new CEnhancedButton());
 			__main_apri = AddControl(__main_cervopocket, "__main_apri", new CEnhancedButton());
 
+			// A field's lostfocus sub runs when the focus leaves it for another control of its screen
+			// (Leave), not again when a message box takes the focus away from it.
 			__main_button6.Click += delegate { __main_button6_click(); };
 			__main_ritornatelem.Click += delegate { __main_ritornatelem_click(); };
 			__main_ritornawiht.Click += delegate { __main_ritornawiht_click(); };
@@ -275,28 +277,28 @@ namespace Dbasic {
 			__main_button9.Click += delegate { __main_button9_click(); };
 			__main_angsitotris.ValueChanged += delegate { __main_angsitotris_valuechanged(); };
 			__main_numtacche.ValueChanged += delegate { __main_numtacche_valuechanged(); };
-			__main_ingrrealebis.LostFocus += delegate { __main_ingrrealebis_lostfocus(); };
+			__main_ingrrealebis.Leave += delegate { __main_ingrrealebis_lostfocus(); };
 			__main_escisecondo.Click += delegate { __main_escisecondo_click(); };
 			__main_calcoladist.Click += delegate { __main_calcoladist_click(); };
 			__main_ritorna2.Click += delegate { __main_ritorna2_click(); };
 			__main_button7.Click += delegate { __main_button7_click(); };
 			__main_button8.Click += delegate { __main_button8_click(); };
-			__main_joule.LostFocus += delegate { __main_joule_lostfocus(); };
-			__main_ftlbs.LostFocus += delegate { __main_ftlbs_lostfocus(); };
-			__main_kgm.LostFocus += delegate { __main_kgm_lostfocus(); };
-			__main_joules.LostFocus += delegate { __main_joules_lostfocus(); };
-			__main_fahre.LostFocus += delegate { __main_fahre_lostfocus(); };
-			__main_celsius.LostFocus += delegate { __main_celsius_lostfocus(); };
-			__main_metri.LostFocus += delegate { __main_metri_lostfocus(); };
-			__main_inch.LostFocus += delegate { __main_inch_lostfocus(); };
-			__main_cm.LostFocus += delegate { __main_cm_lostfocus(); };
-			__main_ms.LostFocus += delegate { __main_ms_lostfocus(); };
-			__main_gran.LostFocus += delegate { __main_gran_lostfocus(); };
-			__main_grammi.LostFocus += delegate { __main_grammi_lostfocus(); };
+			__main_joule.Leave += delegate { __main_joule_lostfocus(); };
+			__main_ftlbs.Leave += delegate { __main_ftlbs_lostfocus(); };
+			__main_kgm.Leave += delegate { __main_kgm_lostfocus(); };
+			__main_joules.Leave += delegate { __main_joules_lostfocus(); };
+			__main_fahre.Leave += delegate { __main_fahre_lostfocus(); };
+			__main_celsius.Leave += delegate { __main_celsius_lostfocus(); };
+			__main_metri.Leave += delegate { __main_metri_lostfocus(); };
+			__main_inch.Leave += delegate { __main_inch_lostfocus(); };
+			__main_cm.Leave += delegate { __main_cm_lostfocus(); };
+			__main_ms.Leave += delegate { __main_ms_lostfocus(); };
+			__main_gran.Leave += delegate { __main_gran_lostfocus(); };
+			__main_grammi.Leave += delegate { __main_grammi_lostfocus(); };
 			__main_helpconv.Click += delegate { __main_helpconv_click(); };
 			__main_telemetr.Click += delegate { __main_telemetr_click(); };
-			__main_yar.LostFocus += delegate { __main_yar_lostfocus(); };
-			__main_fp.LostFocus += delegate { __main_fp_lostfocus(); };
+			__main_yar.Leave += delegate { __main_yar_lostfocus(); };
+			__main_fp.Leave += delegate { __main_fp_lostfocus(); };
 			__main_ricarica.Click += delegate { __main_ricarica_click(); };
 			__main_ritorna0.Click += delegate { __main_ritorna0_click(); };
 			__main_tabellaltri.Click += delegate { __main_tabellaltri_click(); };
