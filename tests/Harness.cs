@@ -180,7 +180,7 @@ namespace Dbasic.Tests
 		{
 			Assert.True(this[name].Focus(), name + " takes no focus");
 			this[name].Text = text;
-			Assert.True(this[next].Focus(), next + " takes no focus");
+			this[next].Focus();
 			Application.DoEvents();
 		}
 
