@@ -326,7 +326,6 @@ namespace Dbasic {
 			form.ClientSize = new Size(screenX, screenY);
 			form.AutoScroll = true;
 			htControls[name] = form;
-			CEnhancedObject.htShemotAzamim[form] = name;
 			return form;
 		}
 
@@ -352,7 +351,6 @@ namespace Dbasic {
 			}
 			form.Controls.Add(control);
 			htControls[name] = control;
-			CEnhancedObject.htShemotAzamim[control] = name;
 			return control;
 		}
 	}

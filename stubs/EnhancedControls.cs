@@ -57,20 +57,13 @@ namespace Dbasic.EnhancedControls
 		}
 
 		/// <summary>
-		/// Closing the main form ends the program. Closing another screen's window closes the main
-		/// form, unless the program is already ending.
+		/// Closing the main form ends the program.
 		/// </summary>
 		protected override void OnFormClosed(FormClosedEventArgs e)
 		{
 			base.OnFormClosed(e);
-			b4p program = Program;
-			if (program == null) {
-				return;
-			}
-			if (this == program.mainForm) {
-				program.CloseProgram();
-			} else if (!program.quitFlag && program.mainForm != null) {
-				program.mainForm.Close();
+			if (this == Program.mainForm) {
+				Program.CloseProgram();
 			}
 		}
 	}
