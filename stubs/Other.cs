@@ -20,11 +20,11 @@ namespace Dbasic
 		}
 
 		/// <summary>
-		/// Starts the program file with the arguments args.
+		/// Starts the program file with args handed on whole, as one argument, backslashes kept.
 		/// </summary>
 		public void Shell(string file, string args)
 		{
-			Process.Start(file, args);
+			Process.Start(file, "\"" + args + "\"");
 		}
 	}
 

@@ -55,8 +55,7 @@ namespace Dbasic.Tests
 			} finally {
 				Environment.CurrentDirectory = home;
 			}
-			// Mono splits the arguments as a shell does and drops the backslashes.
-			Assert.Equal("SD CardWolf_Pocket_ITLeggimi_Wolf_Pocket_IT.doc", File.ReadAllText(opened).Trim());
+			Assert.Equal(@"SD Card\Wolf_Pocket_IT\Leggimi_Wolf_Pocket_IT.doc", File.ReadAllText(opened).Trim());
 		}
 
 		[Fact]
