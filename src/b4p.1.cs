@@ -217,6 +217,11 @@ namespace Dbasic {
 			__main_distmax = AddControl(__main_tabbal, "__main_distmax", new CEnhancedNumUpDown());
 			__main_delta = AddControl(__main_tabbal, "__main_delta", new CEnhancedNumUpDown());
 			__main_distmin = AddControl(__main_tabbal, "__main_distmin", new CEnhancedNumUpDown());
+			// Starting values: creatab and tabellaltri read them before the table screen is visited.
+			__main_ingrrealetris.Value = 15;
+			__main_distmax.Value = 200;
+			__main_delta.Value = 50;
+			__main_distmin.Value = 100;
 			__main_tab = AddControl(__main_tabbal, "__main_tab", new CEnhancedTable());
 			__main_calctab = AddControl(__main_tabbal, "__main_calctab", new CEnhancedButton());
 			__main_escitab = AddControl(__main_tabbal, "__main_escitab", new CEnhancedButton());

@@ -238,6 +238,8 @@ namespace Dbasic.Tests
 				a.Click("apri");
 				a.Click("creatab");
 				Assert.Same(a["tabbal"], a.Shown);
+				Assert.Empty(a.Messages);
+				Assert.Equal(new[] { "100, 100", "150, 150", "200, 200" }, Rows(a, "tab").Rows.Cast<DataRow>().Select(r => r[0]));
 				a.Spinner("distmin").Value = 50;
 				a.Spinner("distmax").Value = 300;
 				a.Spinner("delta").Value = 50;
@@ -266,7 +268,12 @@ namespace Dbasic.Tests
 			App.Seed(1, (12, "150"));
 			App app = App.Run(a => {
 				a.Click("apri");
-				// All three start at 0: the step becomes 0 and the table is refused.
+				a.Click("creatab");
+				// All three at 0: the step becomes 0 and the table is refused.
+				a.Spinner("distmin").Value = 0;
+				a.Spinner("distmax").Value = 0;
+				a.Spinner("delta").Value = 0;
+				a.Click("escitab");
 				a.Click("creatab");
 				Assert.Equal(0, Rows(a, "tab").Rows.Count);
 				a.Spinner("distmin").Value = 5;
@@ -303,14 +310,11 @@ namespace Dbasic.Tests
 			App.Seed(1, (12, "150"));
 			App.Run(app => {
 				app.Click("apri");
-				app.Click("creatab");
-				app.Spinner("distmin").Value = 100;
-				app.Spinner("distmax").Value = 200;
-				app.Spinner("delta").Value = 50;
-				app.Click("escitab");
+				app.Click("calcola");
 				app.Click("altri");
 				app.Click("tabellaltri");
 				Assert.Same(app["tabbalbis"], app.Shown);
+				Assert.Equal("15", app["ingrreale"].Text);
 				Assert.Equal(3, Rows(app, "tab").Rows.Count);
 				Assert.Equal(new[] { "    [m/s]", "    719", "    677", "    638" }, Rows(app, "tabbis").Rows.Cast<DataRow>().Select(r => r[3]));
 			});
