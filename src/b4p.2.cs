@@ -426,11 +426,10 @@ namespace Dbasic {
         }
         string __main_ritornaaltri_click() {
             try {
-                // The two checks use "GEE", but the text that replaces them uses "Gee". Because of
-                // that, a label reset here no longer matches the first check on later calls, so it
-                // is reset and written again each time.
+                // The first check is the prompt that Calcola and Altri write, so the label is
+                // reset and the profile written only after a GEE was computed.
                 if (__main_valgee.Text != "Hmax GEE? poi Cliccare <Calcola GEE>" && __main_valgee.Text != "Errore, GEE > 1000 m, riduci HMaxGee!") {
-                __main_valgee.Text = "Hmax GEE? poi Cliccare <Calcola Gee>";
+                __main_valgee.Text = "Hmax GEE? poi Cliccare <Calcola GEE>";
                 ((del0)htSubs[("_" + Other.FixRuntimeControlName("Scrivi", "main")).ToLower(cul)])();
                 }
                 __main_balistica.show();
@@ -469,7 +468,7 @@ namespace Dbasic {
                 __main_scartosito.Text = "  " + ((Tmp4 = "0.0".ToLower(cul))[0] == 'd' ? ((int)var__main_scarto).ToString(Tmp4, cul) : var__main_scarto.ToString(Tmp4, cul)) + " cm";
                 // The flight time is shown to six decimals, for example 0.412345 sec.
                 __main_tempovolo.Text = "  " + ((Tmp5 = "0.000000".ToLower(cul))[0] == 'd' ? ((int)var__main_t).ToString(Tmp5, cul) : var__main_t.ToString(Tmp5, cul)) + " sec";
-                __main_valgee.Text = "Hmax GEE, poi Cliccare <Calcola GEE>";
+                __main_valgee.Text = "Hmax GEE? poi Cliccare <Calcola GEE>";
                 __main_altrivalori.show();
                 __main_ritornaaltri.Focus();
                 }

@@ -27,7 +27,7 @@ public partial class b4p
   // expects a dot.
   try { __main_hmaxgee.Text=__main_hmaxgee.Text.Replace(','.ToString(cul),'.'.ToString(cul));if(__main_valgee.Text=="") {
   MessageBox.Show("Prima devi cliccare\r\n    < Calcola >","Wolf_Pocket",
-  MessageBoxButtons.OK,MessageBoxIcon.None,MessageBoxDefaultButton.Button1).ToString(cul);}
+  MessageBoxButtons.OK,MessageBoxIcon.None,MessageBoxDefaultButton.Button1).ToString(cul);} else
   // The GEE formula has no term for shooting angle, so it only runs when the site angle is exactly
   // zero.
   if(__main_angsito.Value.ToString(cul)!="0") {
@@ -39,15 +39,16 @@ public partial class b4p
   // The drag factor comes from the log of muzzle velocity over the velocity at the current
   // distance. Bullet weight is turned from grains to grams (15.432366 grains per gram). A zero
   // distance or zero weight makes the divisor zero.
-  var__main_c=  ((Math.Log(double.Parse (__main_veliniz.Text,cul)) - Math.Log(var__main_vel)) / ((var__main_dens) * 0.000392699  * (double.Parse (__main_calibro.Text,cul) * 2 )  * (double)__main_distanza.Value / (double.Parse (__main_pesopalla.Text,cul) / 15.432366)));
-  var__main_b=  (((double.Parse (__main_calibro.Text,cul) * 2) * (var__main_c) * (var__main_dens)) / ((double.Parse (__main_pesopalla.Text,cul) / 15.432366) * 2546.479));
+  var__main_c=  ((Math.Log(double.Parse (__main_veliniz.Text,cul)) - Math.Log(var__main_vel)) / ((var__main_dens) * 0.000392699  * (double.Parse (__main_calibro.Text,cul) * new DDouble(2))  * (double)__main_distanza.Value / (double.Parse (__main_pesopalla.Text,cul) / 15.432366)));
+  var__main_b=  (((double.Parse (__main_calibro.Text,cul) * new DDouble(2)) * (var__main_c) * (var__main_dens)) / ((double.Parse (__main_pesopalla.Text,cul) / 15.432366) * 2546.479));
   // The target rise is increased by 0.4 times the sight height before the square root.
   var__main_e1=  (double.Parse (__main_hmaxgee.Text,cul) + 0.4 * double.Parse (__main_hmira.Text,cul));
   var__main_ff=  (0.0915 * Math.Sqrt(var__main_e1));
   // The "0.000" format never starts with "d", so the fractional branch always runs. Sectional
-  // density is rounded to three decimals and parsed back. Example: weight 150 and caliber 3.9 give
-  // 3.9/25.4*2 = 0.3071, times 7000 = 2149.6, and 150/2149.6 = 0.0698, stored as 0.070.
-  var__main_densez=double.Parse ((l0="0.000".ToLower(cul)).StartsWith("d")?((int)(double.Parse (__main_pesopalla.Text,cul) / (7000 * (double.Parse (__main_calibro.Text,cul) / 25.4 * 2)))).ToString(l0,cul):(double.Parse (__main_pesopalla.Text,cul) / (7000 * (double.Parse (__main_calibro.Text,cul) / 25.4 * 2))).ToString(l0,cul),cul);
+  // density, the weight in grains over 7000 times the squared caliber in inches, is rounded to
+  // three decimals and parsed back. Example: weight 150 and caliber 3.9 give (3.9/25.4)^2 =
+  // 0.02358, times 7000 = 165.0, and 150/165.0 = 0.9089, stored as 0.909.
+  var__main_densez=double.Parse ((l0="0.000".ToLower(cul)).StartsWith("d")?((int)(double.Parse (__main_pesopalla.Text,cul) / (7000 * (double.Parse (__main_calibro.Text,cul) / 25.4 * new DDouble(2))))).ToString(l0,cul):(double.Parse (__main_pesopalla.Text,cul) / (7000 * (double.Parse (__main_calibro.Text,cul) / 25.4 * new DDouble(2)))).ToString(l0,cul),cul);
   __main_valgee.Text=(1 / var__main_b * Math.Log(double.Parse (__main_veliniz.Text,cul)  * var__main_b * var__main_ff + 1)).ToString(cul);
   // The "0" format rounds GEE to whole metres before it is parsed back, so the value offered as
   // the new zero is an integer. For example, 247.6 becomes 248.

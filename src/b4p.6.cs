@@ -29,6 +29,7 @@ namespace Dbasic
 					// it back to white.
 					__main_quota.BackColor = Color.FromArgb(255, 0, 0);
 					__main_quota.Focus();
+					return "";
 				}
 				else if (__main_temp.Value.ToString(cul) != "15")
 				{
@@ -36,6 +37,7 @@ namespace Dbasic
 					__main_balistica.show();
 					__main_temp.BackColor = Color.FromArgb(255, 0, 0);
 					__main_temp.Focus();
+					return "";
 				}
 				else
 				{
@@ -65,8 +67,8 @@ namespace Dbasic
 					var__main_k_bal = 0.1;
 					// This is a trial-and-error search. The coefficient starts at 0.1 and grows by
 					// 0.00075 on each pass, so the first value tried is 0.10075. The loop ends
-					// only when the break below fires or when the muzzle velocity range check
-					// returns.
+					// only when the break below fires, or when the muzzle velocity range check or
+					// the check for a second velocity that can't be reached returns.
 					do
 					{
 						var__main_k_bal = (var__main_k_bal + 0.00075);
@@ -85,6 +87,7 @@ namespace Dbasic
 							__main_dist12.Value = 300;
 							__main_kbal.Text = " Errore";
 							((int)MessageBox.Show("La velocità alla bocca deve essere > di 100 m/s e < di 1350 m/s", "Wolf_Pocket", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1)).ToString(cul);
+							Cursor.Current = bool.Parse("false".ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default;
 							return "";
 						}
 						// The first chain picks an interpolation band from the altitude-corrected
@@ -572,15 +575,23 @@ namespace Dbasic
 						// The "0" format rounds u to a whole number of m/s, so the match below
 						// depends on that rounding.
 						var__main_u = double.Parse(("0".ToLower(cul)[0] == 'd' ? ((int)var__main_u).ToString("0".ToLower(cul), cul) : var__main_u.ToString("0".ToLower(cul), cul)), cul);
-						// The match is made on strings. It is accepted when u equals the second
-						// velocity, or that value plus or minus 0.1, as formatted text.
-						if (LCompareEqual(var__main_u.ToString(cul), __main_vel2.Value.ToString(cul)) || LCompareEqual(var__main_u.ToString(cul), ((double)__main_vel2.Value + 0.1).ToString(cul)) || LCompareEqual(var__main_u.ToString(cul), ((double)__main_vel2.Value - 0.1).ToString(cul)))
+						// u only rises with k_bal, towards the first velocity. A second velocity at or
+						// above the first, or below the u of the first pass, is never reached.
+						if ((double)__main_vel2.Value >= (double)__main_vel1.Value || (var__main_k_bal < 0.101 && var__main_u > (double)__main_vel2.Value + 0.1))
+						{
+							Cursor.Current = bool.Parse("false".ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default;
+							__main_kbal.Text = " Errore";
+							return "";
+						}
+						// The match is accepted once u reaches the second velocity less 0.1, since
+						// the rounded u can step past a value, or a fractional one.
+						if (var__main_u >= (double)__main_vel2.Value - 0.1)
 							break;
 					}
 					while (true);
 				}
-				// This block is reached only when the range check did not return. It restores the
-				// cursor and shows k_bal.
+				// This block is reached only when the search found k_bal. It restores the cursor
+				// and shows k_bal.
 				if (__main_kbal.Text != " Errore")
 				{
 					Cursor.Current = bool.Parse("false".ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default;

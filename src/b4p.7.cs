@@ -259,13 +259,11 @@ namespace Dbasic{
 						__main_mm5.Text = "0";
 						__main_mm6.Text = "0";
 						__main_moa1.Text = "1.719";
-						// All four non-zero angles and both zeros are written to moa1 in turn, so
-						// moa1 ends up as "0" and moa2 to moa6 are left as they were.
-						__main_moa1.Text = "4.469";
-						__main_moa1.Text = "7.563";
-						__main_moa1.Text = "11.688";
-						__main_moa1.Text = "0";
-						__main_moa1.Text = "0";
+						__main_moa2.Text = "4.469";
+						__main_moa3.Text = "7.563";
+						__main_moa4.Text = "11.688";
+						__main_moa5.Text = "0";
+						__main_moa6.Text = "0";
 
 
 

@@ -158,7 +158,7 @@ namespace Dbasic.Tests
 				a.Click("apri");
 				a.Click("altri");
 				a.Click("calcgee");
-				Assert.Equal(" GEE = 174 m         Dens.Sez. = 0.043", a["valgee"].Text);
+				Assert.Equal(" GEE = 174 m         Dens.Sez. = 0.301", a["valgee"].Text);
 				Assert.Same(a["datiinput"], a.Shown);
 				Assert.Equal("174", a["zero"].Text);
 				a.Click("accettadati");

@@ -111,6 +111,7 @@ namespace Dbasic.Tests
 				a.Click("apricb");
 				a.Click("calccb");
 				Assert.Same(a["balistica"], a.Shown);
+				Assert.Equal(" ", a["kbal"].Text);
 				Assert.Equal(Color.FromArgb(255, 0, 0), a["quota"].BackColor);
 				a.Spinner("quota").Value = 0;
 				Assert.Equal(Color.FromArgb(255, 255, 255), a["quota"].BackColor);
@@ -135,6 +136,29 @@ namespace Dbasic.Tests
 		}
 
 		[Fact]
+		public void BallisticCoefficientSearchEndsForEverySecondSpeed()
+		{
+			App.Seed(1);
+			App.Run(a => {
+				a.Press("apri", 'x');
+				a.Click("ritornainput");
+				a.Click("apricb");
+				a.Spinner("vel1").Value = 805;
+				a.Spinner("dist12").Value = 300;
+				// A second speed with a fraction is matched by the first whole speed at or above it.
+				a.Spinner("vel2").Value = 562.5m;
+				a.Click("calccb");
+				Assert.Equal("0.336", a["kbal"].Text);
+				// No coefficient keeps the whole speed, and 0.10075 already keeps 278 m/s at 300 m.
+				foreach (decimal speed in new decimal[] { 805, 100 }) {
+					a.Spinner("vel2").Value = speed;
+					a.Click("calccb");
+					Assert.Equal(" Errore", a["kbal"].Text);
+				}
+			});
+		}
+
+		[Fact]
 		public void ChoosingAReticlePresetsTheScope()
 		{
 			App.Seed(1);
@@ -144,6 +168,8 @@ namespace Dbasic.Tests
 				a.Click("ritornainput");
 				a.Click("vaiscope");
 				Assert.Same(a["scope"], a.Shown);
+				a.Combo("combobox1").SelectedIndex = 7;
+				Assert.Equal(new[] { "1.719", "4.469", "7.563", "11.688", "0", "0" }, new[] { a["moa1"].Text, a["moa2"].Text, a["moa3"].Text, a["moa4"].Text, a["moa5"].Text, a["moa6"].Text });
 				a.Combo("combobox1").SelectedIndex = 2;
 				Assert.Equal("100", a["mmtacca"].Text);
 				Assert.Equal("0.5", a["offset"].Text);
