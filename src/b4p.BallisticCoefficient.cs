@@ -44,7 +44,7 @@ namespace Dbasic
 					// The message warns that the search loop can take several passes. The wait
 					// cursor is set only after the user presses OK.
 					MessageBox.Show("Il calcolo del C.B. può richiedere alcuni secondi" + "\r\n" + "\r\n" + "Premere OK e attendere....", "Wolf_Pocket", MessageBoxButtons.OK, MessageBoxIcon.None);
-					Cursor.Current = bool.Parse("true".ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default;
+					Cursor.Current = Cursors.WaitCursor;
 					// Feet are used throughout the formulas, so metres are multiplied by 3.28084.
 					var__main_al = ((double)__main_quota.Value * 3.28084);
 					// Celsius is converted to Fahrenheit. Under the required 15 °C this gives tf =
@@ -87,7 +87,7 @@ namespace Dbasic
 							__main_dist12.Value = 300;
 							__main_kbal.Text = " Errore";
 							((int)MessageBox.Show("La velocità alla bocca deve essere > di 100 m/s e < di 1350 m/s", "Wolf_Pocket", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1)).ToString(cul);
-							Cursor.Current = bool.Parse("false".ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default;
+							Cursor.Current = Cursors.Default;
 							return "";
 						}
 						// The first chain picks an interpolation band from the altitude-corrected
@@ -579,7 +579,7 @@ namespace Dbasic
 						// above the first, or below the u of the first pass, is never reached.
 						if ((double)__main_vel2.Value >= (double)__main_vel1.Value || (var__main_k_bal < 0.101 && var__main_u > (double)__main_vel2.Value + 0.1))
 						{
-							Cursor.Current = bool.Parse("false".ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default;
+							Cursor.Current = Cursors.Default;
 							__main_kbal.Text = " Errore";
 							return "";
 						}
@@ -594,7 +594,7 @@ namespace Dbasic
 				// and shows k_bal.
 				if (__main_kbal.Text != " Errore")
 				{
-					Cursor.Current = bool.Parse("false".ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default;
+					Cursor.Current = Cursors.Default;
 					// The result is shown with three decimals, using the culture cul.
 					__main_kbal.Text = (("0.000".ToLower(cul)[0] == 'd' ? ((int)var__main_k_bal).ToString("0.000".ToLower(cul), cul) : var__main_k_bal.ToString("0.000".ToLower(cul), cul)));
 				}

@@ -206,15 +206,15 @@ public partial class b4p
   try { __main_scope.show();
   __main_ingrmax.Focus();
   if(__main_combobox1.SelectedIndex.ToString(cul)!="5") {
-  __main_offset.Visible="false".ToLower(cul)=="true";
-  __main_mmtacca.Enabled="false".ToLower(cul)=="true";}return "";} catch (Exception e){ ShowError(e,"_main_vaiscope_click");return "";}}
+  __main_offset.Visible=false;
+  __main_mmtacca.Enabled=false;}return "";} catch (Exception e){ ShowError(e,"_main_vaiscope_click");return "";}}
 
   string __main_accettascope_click() {
   try{ ((del0)htSubs["_" + Other.FixRuntimeControlName("Scrivi","main").ToLower(cul)])();
   // Reticle indexes above 5 clear checkbox7. Index 5 and below set it.
   if(__main_combobox1.SelectedIndex>5) {
-  __main_checkbox7.Checked="false".ToLower(cul)=="true";} else {
-  __main_checkbox7.Checked="true".ToLower(cul)=="true";}
+  __main_checkbox7.Checked=false;} else {
+  __main_checkbox7.Checked=true;}
   // Index 5 is the custom reticle. Only it opens the six-mark editor, enables the mm cells and
   // disables the MOA cells.
   if(__main_combobox1.SelectedIndex.ToString(cul)=="5") {
@@ -243,18 +243,18 @@ public partial class b4p
   __main_mm1.Focus();
   ((int)MessageBox.Show("Le sei celle grigie devono SEMPRE contenere un valore numerico!\r\n" + "Con il Ret. Specifico selezionare il numero di tacche (da 2 a 6 )","Wolf_Pocket",
   MessageBoxButtons.OK,MessageBoxIcon.None,MessageBoxDefaultButton.Button1)).ToString(cul);
-  __main_mm1.Enabled="true".ToLower(cul)=="true";
-  __main_mm2.Enabled="true".ToLower(cul)=="true";
-  __main_mm3.Enabled="true".ToLower(cul)=="true";
-  __main_mm4.Enabled="true".ToLower(cul)=="true";
-  __main_mm5.Enabled="true".ToLower(cul)=="true";
-  __main_mm6.Enabled="true".ToLower(cul)=="true";
-  __main_moa1.Enabled="false".ToLower(cul)=="true";
-  __main_moa2.Enabled="false".ToLower(cul)=="true";
-  __main_moa3.Enabled="false".ToLower(cul)=="true";
-  __main_moa4.Enabled="false".ToLower(cul)=="true";
-  __main_moa5.Enabled="false".ToLower(cul)=="true";
-  __main_moa6.Enabled="false".ToLower(cul)=="true";} else {
+  __main_mm1.Enabled=true;
+  __main_mm2.Enabled=true;
+  __main_mm3.Enabled=true;
+  __main_mm4.Enabled=true;
+  __main_mm5.Enabled=true;
+  __main_mm6.Enabled=true;
+  __main_moa1.Enabled=false;
+  __main_moa2.Enabled=false;
+  __main_moa3.Enabled=false;
+  __main_moa4.Enabled=false;
+  __main_moa5.Enabled=false;
+  __main_moa6.Enabled=false;} else {
   __main_datiinput.show();
   __main_pesopalla.Focus();}
   // Accepting the scope resets the real magnification to the maximum. Calcola colours the field

@@ -270,7 +270,7 @@ MessageBox.Show("Prima devi selezionare un Reticolo e calcolare la Correzione in
 	}
 	else 
 	{
-	if (__main_checkbox2.Checked.ToString(cul).ToLower(cul)=="false")
+	if (!__main_checkbox2.Checked)
 {
 MessageBox.Show("Prima devi calcolare la"+"\r\n"+"Correzione in Tacche", "Wolf_Pocket",MessageBoxButtons.OK);
 	}
@@ -448,7 +448,7 @@ MessageBox.Show("Con versione Demo: Angolo Min = 7", "0",MessageBoxButtons.OK,Me
 __main_bersaglio.Text="40";
 MessageBox.Show("Con versione Demo: Bersaglio Max = 40", "0",MessageBoxButtons.OK,MessageBoxIcon.Question);
 	}
-	if (__main_checkbox3.Checked.ToString(cul).ToLower(cul)=="true")
+	if (__main_checkbox3.Checked)
 {
 // MOA reading: 34.3775 scales cm/MOA to metres. Example: 40 cm / 7 × 34.3775 ≈ 196 m at full zoom.
 // At ingreale 6 of ingmax 12, the result is halved to ≈ 98 m.
@@ -461,7 +461,7 @@ __main_dist.Text=" "+((angoloFormat=("0").ToLower(cul))[0]!='d'?(double.Parse(__
 	}
 	// Checked after the branch above, so the NF mode overrides its result. The reading counts
 	// half-MOA units, hence the /2.
-	if (__main_checkbox5.Checked.ToString(cul).ToLower(cul)=="true")
+	if (__main_checkbox5.Checked)
 {
 __main_dist.Text=" "+((nfFormat=("0").ToLower(cul))[0]!='d'?(double.Parse(__main_bersaglio.Text,cul)/double.Parse(__main_angolo.Text,cul)/2*34.3775/(double.Parse(__main_ingmax.Text,cul)/double.Parse(__main_ingreale.Text,cul))).ToString(nfFormat,cul):((int)(double.Parse(__main_bersaglio.Text,cul)/double.Parse(__main_angolo.Text,cul)/2*34.3775/(double.Parse(__main_ingmax.Text,cul)/double.Parse(__main_ingreale.Text,cul)))).ToString(nfFormat,cul))+" metri";
 	}
@@ -481,8 +481,8 @@ private string __main_checkbox3_click ()
 {
 	try
 	{
-	__main_checkbox4.Checked=Boolean.Parse("False".ToLower(cul));
-	__main_checkbox5.Checked=Boolean.Parse("False".ToLower(cul));
+	__main_checkbox4.Checked=false;
+	__main_checkbox5.Checked=false;
 	__main_label101.Left=30;
 	__main_label101.Width=55;
 	__main_label101.Text="Angolo :";
@@ -500,8 +500,8 @@ private string __main_checkbox4_click ()
 {
 	try
 	{
-	__main_checkbox3.Checked=Boolean.Parse("False".ToLower(cul));
-	__main_checkbox5.Checked=Boolean.Parse("False".ToLower(cul));
+	__main_checkbox3.Checked=false;
+	__main_checkbox5.Checked=false;
 	__main_label101.Left=30;
 	__main_label101.Width=55;
 	__main_label101.Text="Angolo :";
@@ -519,8 +519,8 @@ private string __main_checkbox5_click ()
 {
 	try
 	{
-	__main_checkbox3.Checked=Boolean.Parse("False".ToLower(cul));
-	__main_checkbox4.Checked=Boolean.Parse("False".ToLower(cul));
+	__main_checkbox3.Checked=false;
+	__main_checkbox4.Checked=false;
 	__main_label101.Left=15;
 	__main_label101.Width=75;
 	__main_label101.Text="Tacche NF :";

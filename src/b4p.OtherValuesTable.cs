@@ -12,19 +12,19 @@ namespace Dbasic{
 
  // All six fields are disabled first, then re-enabled by count. A count other than 2 to 6 leaves
  // all of them disabled.
- __main_mm1.Enabled = Boolean.Parse("false".ToLower(cul));
- __main_mm2.Enabled = Boolean.Parse("false".ToLower(cul));
- __main_mm3.Enabled = Boolean.Parse("false".ToLower(cul));
- __main_mm4.Enabled = Boolean.Parse("false".ToLower(cul));
- __main_mm5.Enabled = Boolean.Parse("false".ToLower(cul));
- __main_mm6.Enabled = Boolean.Parse("false".ToLower(cul));
+ __main_mm1.Enabled = false;
+ __main_mm2.Enabled = false;
+ __main_mm3.Enabled = false;
+ __main_mm4.Enabled = false;
+ __main_mm5.Enabled = false;
+ __main_mm6.Enabled = false;
  if(__main_numtacche.Value.ToString(cul) == "6"){
- __main_mm1.Enabled = Boolean.Parse("true".ToLower(cul));
- __main_mm2.Enabled = Boolean.Parse("true".ToLower(cul));
- __main_mm3.Enabled = Boolean.Parse("true".ToLower(cul));
- __main_mm4.Enabled = Boolean.Parse("true".ToLower(cul));
- __main_mm5.Enabled = Boolean.Parse("true".ToLower(cul));
- __main_mm6.Enabled = Boolean.Parse("true".ToLower(cul));
+ __main_mm1.Enabled = true;
+ __main_mm2.Enabled = true;
+ __main_mm3.Enabled = true;
+ __main_mm4.Enabled = true;
+ __main_mm5.Enabled = true;
+ __main_mm6.Enabled = true;
  __main_mm1.BackColor = System.Drawing.Color.FromArgb(192,192,192);
  __main_mm2.BackColor = System.Drawing.Color.FromArgb(192,192,192);
  __main_mm3.BackColor = System.Drawing.Color.FromArgb(192,192,192);
@@ -33,11 +33,11 @@ namespace Dbasic{
  __main_mm6.BackColor = System.Drawing.Color.FromArgb(192,192,192);
  }
  if(__main_numtacche.Value.ToString(cul) == "5"){
- __main_mm1.Enabled = Boolean.Parse("true".ToLower(cul));
- __main_mm2.Enabled = Boolean.Parse("true".ToLower(cul));
- __main_mm3.Enabled = Boolean.Parse("true".ToLower(cul));
- __main_mm4.Enabled = Boolean.Parse("true".ToLower(cul));
- __main_mm5.Enabled = Boolean.Parse("true".ToLower(cul));
+ __main_mm1.Enabled = true;
+ __main_mm2.Enabled = true;
+ __main_mm3.Enabled = true;
+ __main_mm4.Enabled = true;
+ __main_mm5.Enabled = true;
  __main_mm1.BackColor = System.Drawing.Color.FromArgb(192,192,192);
  __main_mm2.BackColor = System.Drawing.Color.FromArgb(192,192,192);
  __main_mm3.BackColor = System.Drawing.Color.FromArgb(192,192,192);
@@ -47,13 +47,13 @@ namespace Dbasic{
  // Fields beyond the chosen count are zeroed so that stale values cannot feed later calculations.
  // Their white background marks them as unused.
  __main_mm6.Text = "0";
- __main_mm6.Enabled = Boolean.Parse("false".ToLower(cul));
+ __main_mm6.Enabled = false;
  }
  if(__main_numtacche.Value.ToString(cul) == "4"){
- __main_mm1.Enabled = Boolean.Parse("true".ToLower(cul));
- __main_mm2.Enabled = Boolean.Parse("true".ToLower(cul));
- __main_mm3.Enabled = Boolean.Parse("true".ToLower(cul));
- __main_mm4.Enabled = Boolean.Parse("true".ToLower(cul));
+ __main_mm1.Enabled = true;
+ __main_mm2.Enabled = true;
+ __main_mm3.Enabled = true;
+ __main_mm4.Enabled = true;
  __main_mm1.BackColor = System.Drawing.Color.FromArgb(192,192,192);
  __main_mm2.BackColor = System.Drawing.Color.FromArgb(192,192,192);
  __main_mm3.BackColor = System.Drawing.Color.FromArgb(192,192,192);
@@ -61,14 +61,14 @@ namespace Dbasic{
  __main_mm5.BackColor = System.Drawing.Color.FromArgb(255,255,255);
  __main_mm6.BackColor = System.Drawing.Color.FromArgb(255,255,255);
  __main_mm5.Text = "0";
- __main_mm5.Enabled = Boolean.Parse("false".ToLower(cul));
+ __main_mm5.Enabled = false;
  __main_mm6.Text = "0";
- __main_mm6.Enabled = Boolean.Parse("false".ToLower(cul));
+ __main_mm6.Enabled = false;
  }
  if(__main_numtacche.Value.ToString(cul) == "3"){
- __main_mm1.Enabled = Boolean.Parse("true".ToLower(cul));
- __main_mm2.Enabled = Boolean.Parse("true".ToLower(cul));
- __main_mm3.Enabled = Boolean.Parse("true".ToLower(cul));
+ __main_mm1.Enabled = true;
+ __main_mm2.Enabled = true;
+ __main_mm3.Enabled = true;
  __main_mm1.BackColor = System.Drawing.Color.FromArgb(192,192,192);
  __main_mm2.BackColor = System.Drawing.Color.FromArgb(192,192,192);
  __main_mm3.BackColor = System.Drawing.Color.FromArgb(192,192,192);
@@ -76,15 +76,15 @@ namespace Dbasic{
  __main_mm5.BackColor = System.Drawing.Color.FromArgb(255,255,255);
  __main_mm6.BackColor = System.Drawing.Color.FromArgb(255,255,255);
  __main_mm4.Text = "0";
- __main_mm4.Enabled = Boolean.Parse("false".ToLower(cul));
+ __main_mm4.Enabled = false;
  __main_mm5.Text = "0";
- __main_mm5.Enabled = Boolean.Parse("false".ToLower(cul));
+ __main_mm5.Enabled = false;
  __main_mm6.Text = "0";
- __main_mm6.Enabled = Boolean.Parse("false".ToLower(cul));
+ __main_mm6.Enabled = false;
  }
  if(__main_numtacche.Value.ToString(cul) == "2"){
- __main_mm1.Enabled = Boolean.Parse("true".ToLower(cul));
- __main_mm2.Enabled = Boolean.Parse("true".ToLower(cul));
+ __main_mm1.Enabled = true;
+ __main_mm2.Enabled = true;
  __main_mm1.BackColor = System.Drawing.Color.FromArgb(192,192,192);
  __main_mm2.BackColor = System.Drawing.Color.FromArgb(192,192,192);
  __main_mm3.BackColor = System.Drawing.Color.FromArgb(255,255,255);
@@ -92,13 +92,13 @@ namespace Dbasic{
  __main_mm5.BackColor = System.Drawing.Color.FromArgb(255,255,255);
  __main_mm6.BackColor = System.Drawing.Color.FromArgb(255,255,255);
  __main_mm3.Text = "0";
- __main_mm3.Enabled = Boolean.Parse("false".ToLower(cul));
+ __main_mm3.Enabled = false;
  __main_mm4.Text = "0";
- __main_mm4.Enabled = Boolean.Parse("false".ToLower(cul));
+ __main_mm4.Enabled = false;
  __main_mm5.Text = "0";
- __main_mm5.Enabled = Boolean.Parse("false".ToLower(cul));
+ __main_mm5.Enabled = false;
  __main_mm6.Text = "0";
- __main_mm6.Enabled = Boolean.Parse("false".ToLower(cul));
+ __main_mm6.Enabled = false;
  }
  return "";
  }
@@ -142,7 +142,7 @@ namespace Dbasic{
 
  __main_tabbal.show();
  // Unchecking this stops the next table run from reopening the second table view.
- __main_checkbox8.Checked = Boolean.Parse("false".ToLower(cul));
+ __main_checkbox8.Checked = false;
  return "";
  }
  catch(Exception e){
@@ -249,7 +249,7 @@ if((double)(double)__main_ingrrealetris.Value > Double.Parse(__main_ingrmax.Text
  return ""; // Exit
  }
  __main_ingrrealetris.BackColor = System.Drawing.Color.FromArgb(255,255,255);
- __main_checkbox2.Checked = Boolean.Parse("true".ToLower(cul));
+ __main_checkbox2.Checked = true;
  if(__main_combobox1.SelectedIndex.ToString(cul) == "0"){__main_tabbal.Text = "NForce - NP-R2";__main_tabbalbis.Text = "NForce - NP-R2";}
  if(__main_combobox1.SelectedIndex.ToString(cul) == "1"){__main_tabbal.Text = "NForce - MRL";__main_tabbalbis.Text = "NForce - MRL";}
  if(__main_combobox1.SelectedIndex.ToString(cul) == "2"){__main_tabbal.Text = "Swarovski BR";__main_tabbalbis.Text = "Swarovski BR";}
@@ -310,13 +310,11 @@ if((double)(double)__main_ingrrealetris.Value > Double.Parse(__main_ingrmax.Text
  // With Dmin 100, Dmax 300 and Delta 50, Distanza starts at 50 and rows come out for 100, 150,
  // 200, 250 and 300.
  __main_distanza.Value = (decimal)(int)((double)(double)__main_distmin.Value - (double)(double)__main_delta.Value);
- if(__main_checkbox8.Checked.ToString(cul).ToLower(cul) == "true"){
+ if(__main_checkbox8.Checked){
  __main_tabbalbis.show();
  __main_ritorna3.Focus();
  }
- // The literal true always selects the wait cursor. The literal false at the end always restores
- // the default cursor.
- System.Windows.Forms.Cursor.Current = Boolean.Parse("true".ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default;
+ System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
  __main_tabbis.AddRow(new object[]{"   [metri]", "     [cm]", "  [joule]", "    [m/s]"});
  var__main_conta = (double)(double)__main_distanza.Value;
  z = (double)(double)__main_delta.Value;
@@ -344,7 +342,7 @@ if((double)(double)__main_ingrrealetris.Value > Double.Parse(__main_ingrmax.Text
  // Both branches add identical rows. They differ only in grid line colour (red here, black below)
  // and in marking var__main_ticknd as not available. This branch runs when the reticle index is
  // above 5 or checkbox7 is unchecked.
- if(!(__main_combobox1.SelectedIndex <= 5d) || __main_checkbox7.Checked.ToString(cul).ToLower(cul) == "false"){
+ if(!(__main_combobox1.SelectedIndex <= 5d) || !__main_checkbox7.Checked){
  __main_tab.TableStyles[0].GridLineColor = System.Drawing.Color.FromArgb(-65536);
  __main_tabbis.TableStyles[0].GridLineColor = System.Drawing.Color.FromArgb(-65536);
  var__main_ticknd = "n.d.";
@@ -386,7 +384,7 @@ if((double)(double)__main_ingrrealetris.Value > Double.Parse(__main_ingrmax.Text
  __main_nota.Text = " Velocità del Vento = " + __main_velvento.Text + " m/s";
  }
  }
- System.Windows.Forms.Cursor.Current = Boolean.Parse("false".ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default;
+ System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
  return "";
  }
  catch(Exception e){

@@ -29,8 +29,7 @@ namespace Dbasic {
 			} else if (__main_combobox1.SelectedIndex.ToString(cul) == "5") {
 				MessageBox.Show("Selezionare il 'Numero di Tacche' e il valore 'mm x Tacca a 100 m'\r\nPoi premere 'Calcola Distanze'", "Wolf_Pocket");
 				__main_ingrrealebis.BackColor = Color.FromArgb(255, 255, 255);
-				// This always evaluates to true.
-				__main_checkbox7.Checked = bool.Parse(("true").ToLower(cul));
+				__main_checkbox7.Checked = true;
 				// The six distance fields are set to a single space, not emptied, until "Calcola
 				// Distanze" fills them again.
 				__main_d1.Text = (" ");

@@ -20,95 +20,93 @@ namespace Dbasic{
 				if (__main_combobox1.SelectedIndex.ToString(cul) ==  "0")
 				{
 					{
-						// bool.Parse("false".ToLower(cul)) is just the constant false. The same
-						// pattern with "true" gives true.
-						__main_mmtacca.Enabled = bool.Parse("false".ToLower(cul));
+						__main_mmtacca.Enabled = false;
 						__main_mmtacca.Text = "58.2";
 						__main_offset.Text = "0";
-						__main_label89.Visible = bool.Parse("false".ToLower(cul));
-						__main_checkbox2.Enabled = bool.Parse("true".ToLower(cul));
-						__main_label37.Visible = bool.Parse("true".ToLower(cul));
-						__main_mmtacca.Visible = bool.Parse("true".ToLower(cul));
-						__main_label135.Visible = bool.Parse("false".ToLower(cul));
-						__main_moatacca.Visible = bool.Parse("false".ToLower(cul));
-						__main_offset.Visible = bool.Parse("false".ToLower(cul));
-						__main_checkbox7.Checked = bool.Parse("true".ToLower(cul));
+						__main_label89.Visible = false;
+						__main_checkbox2.Enabled = true;
+						__main_label37.Visible = true;
+						__main_mmtacca.Visible = true;
+						__main_label135.Visible = false;
+						__main_moatacca.Visible = false;
+						__main_offset.Visible = false;
+						__main_checkbox7.Checked = true;
 						// numtacche holds 6 marks for index 0 to 5 and 4 for index 7. Index 6
 						// leaves the previous count in place.
 						__main_numtacche.Value = 6;
-						__main_numtacche.Enabled = bool.Parse("false".ToLower(cul));
+						__main_numtacche.Enabled = false;
 					}
 				}
 				if (__main_combobox1.SelectedIndex.ToString(cul) ==  "1")
 				{
 					{
-						__main_mmtacca.Enabled = bool.Parse("false".ToLower(cul));
+						__main_mmtacca.Enabled = false;
 						__main_mmtacca.Text = "50";
 						__main_offset.Text = "0";
-						__main_label89.Visible = bool.Parse("false".ToLower(cul));
-						__main_checkbox2.Enabled = bool.Parse("true".ToLower(cul));
-						__main_label37.Visible = bool.Parse("true".ToLower(cul));
-						__main_mmtacca.Visible = bool.Parse("true".ToLower(cul));
-						__main_label135.Visible = bool.Parse("false".ToLower(cul));
-						__main_moatacca.Visible = bool.Parse("false".ToLower(cul));
-						__main_offset.Visible = bool.Parse("false".ToLower(cul));
-						__main_checkbox7.Checked = bool.Parse("true".ToLower(cul));
+						__main_label89.Visible = false;
+						__main_checkbox2.Enabled = true;
+						__main_label37.Visible = true;
+						__main_mmtacca.Visible = true;
+						__main_label135.Visible = false;
+						__main_moatacca.Visible = false;
+						__main_offset.Visible = false;
+						__main_checkbox7.Checked = true;
 						__main_numtacche.Value = 6;
-						__main_numtacche.Enabled = bool.Parse("false".ToLower(cul));
+						__main_numtacche.Enabled = false;
 					}
 				}
 				if (__main_combobox1.SelectedIndex.ToString(cul) ==  "2")
 				{
 					{
-						__main_mmtacca.Enabled = bool.Parse("false".ToLower(cul));
+						__main_mmtacca.Enabled = false;
 						__main_mmtacca.Text = "100";
 						__main_offset.Text = "0.5";
-						__main_label89.Visible = bool.Parse("false".ToLower(cul));
-						__main_checkbox2.Enabled = bool.Parse("true".ToLower(cul));
-						__main_label37.Visible = bool.Parse("true".ToLower(cul));
-						__main_mmtacca.Visible = bool.Parse("true".ToLower(cul));
-						__main_label135.Visible = bool.Parse("false".ToLower(cul));
-						__main_moatacca.Visible = bool.Parse("false".ToLower(cul));
-						__main_offset.Visible = bool.Parse("false".ToLower(cul));
-						__main_checkbox7.Checked = bool.Parse("true".ToLower(cul));
+						__main_label89.Visible = false;
+						__main_checkbox2.Enabled = true;
+						__main_label37.Visible = true;
+						__main_mmtacca.Visible = true;
+						__main_label135.Visible = false;
+						__main_moatacca.Visible = false;
+						__main_offset.Visible = false;
+						__main_checkbox7.Checked = true;
 						__main_numtacche.Value = 6;
-						__main_numtacche.Enabled = bool.Parse("false".ToLower(cul));
+						__main_numtacche.Enabled = false;
 					}
 				}
 				if (__main_combobox1.SelectedIndex.ToString(cul) ==  "3")
 				{
 					{
-						__main_mmtacca.Enabled = bool.Parse("false".ToLower(cul));
+						__main_mmtacca.Enabled = false;
 						__main_mmtacca.Text = "100";
 						__main_offset.Text = "0";
-						__main_label89.Visible = bool.Parse("false".ToLower(cul));
-						__main_checkbox2.Enabled = bool.Parse("true".ToLower(cul));
-						__main_label37.Visible = bool.Parse("true".ToLower(cul));
-						__main_mmtacca.Visible = bool.Parse("true".ToLower(cul));
-						__main_label135.Visible = bool.Parse("false".ToLower(cul));
-						__main_moatacca.Visible = bool.Parse("false".ToLower(cul));
-						__main_offset.Visible = bool.Parse("false".ToLower(cul));
-						__main_checkbox7.Checked = bool.Parse("true".ToLower(cul));
+						__main_label89.Visible = false;
+						__main_checkbox2.Enabled = true;
+						__main_label37.Visible = true;
+						__main_mmtacca.Visible = true;
+						__main_label135.Visible = false;
+						__main_moatacca.Visible = false;
+						__main_offset.Visible = false;
+						__main_checkbox7.Checked = true;
 						__main_numtacche.Value = 6;
-						__main_numtacche.Enabled = bool.Parse("false".ToLower(cul));
+						__main_numtacche.Enabled = false;
 					}
 				}
 				if (__main_combobox1.SelectedIndex.ToString(cul) ==  "4")
 				{
 					{
-						__main_mmtacca.Enabled = bool.Parse("false".ToLower(cul));
+						__main_mmtacca.Enabled = false;
 						__main_mmtacca.Text = "100";
 						__main_offset.Text = "0";
-						__main_label89.Visible = bool.Parse("false".ToLower(cul));
-						__main_checkbox2.Enabled = bool.Parse("true".ToLower(cul));
-						__main_label37.Visible = bool.Parse("true".ToLower(cul));
-						__main_mmtacca.Visible = bool.Parse("true".ToLower(cul));
-						__main_label135.Visible = bool.Parse("false".ToLower(cul));
-						__main_moatacca.Visible = bool.Parse("false".ToLower(cul));
-						__main_offset.Visible = bool.Parse("false".ToLower(cul));
-						__main_checkbox7.Checked = bool.Parse("true".ToLower(cul));
+						__main_label89.Visible = false;
+						__main_checkbox2.Enabled = true;
+						__main_label37.Visible = true;
+						__main_mmtacca.Visible = true;
+						__main_label135.Visible = false;
+						__main_moatacca.Visible = false;
+						__main_offset.Visible = false;
+						__main_checkbox7.Checked = true;
 						__main_numtacche.Value = 6;
-						__main_numtacche.Enabled = bool.Parse("false".ToLower(cul));
+						__main_numtacche.Enabled = false;
 					}
 				}
 				if (__main_combobox1.SelectedIndex.ToString(cul) ==  "5")
@@ -117,54 +115,54 @@ namespace Dbasic{
 						// Index 5 is the only preset that enables mmtacca, offset and numtacche
 						// for editing. It does not overwrite their text, so the user's last values
 						// are kept.
-						__main_mmtacca.Enabled = bool.Parse("true".ToLower(cul));
-						__main_offset.Enabled = bool.Parse("true".ToLower(cul));
-						__main_label89.Visible = bool.Parse("true".ToLower(cul));
-						__main_offset.Visible = bool.Parse("false".ToLower(cul));
-						__main_checkbox2.Enabled = bool.Parse("true".ToLower(cul));
-						__main_label37.Visible = bool.Parse("false".ToLower(cul));
-						__main_mmtacca.Visible = bool.Parse("false".ToLower(cul));
-						__main_label135.Visible = bool.Parse("false".ToLower(cul));
-						__main_moatacca.Visible = bool.Parse("false".ToLower(cul));
-						__main_checkbox7.Checked = bool.Parse("true".ToLower(cul));
+						__main_mmtacca.Enabled = true;
+						__main_offset.Enabled = true;
+						__main_label89.Visible = true;
+						__main_offset.Visible = false;
+						__main_checkbox2.Enabled = true;
+						__main_label37.Visible = false;
+						__main_mmtacca.Visible = false;
+						__main_label135.Visible = false;
+						__main_moatacca.Visible = false;
+						__main_checkbox7.Checked = true;
 						__main_numtacche.Value = 6;
-						__main_numtacche.Enabled = bool.Parse("true".ToLower(cul));
+						__main_numtacche.Enabled = true;
 					}
 				}
 				if (__main_combobox1.SelectedIndex.ToString(cul) ==  "6")
 				{
 					{
-						__main_label37.Visible = bool.Parse("false".ToLower(cul));
-						__main_mmtacca.Visible = bool.Parse("false".ToLower(cul));
-						__main_label135.Visible = bool.Parse("false".ToLower(cul));
-						__main_moatacca.Visible = bool.Parse("false".ToLower(cul));
-						__main_offset.Visible = bool.Parse("false".ToLower(cul));
-						__main_label89.Visible = bool.Parse("false".ToLower(cul));
-						__main_checkbox2.Enabled = bool.Parse("true".ToLower(cul));
-						__main_checkbox7.Checked = bool.Parse("false".ToLower(cul));
+						__main_label37.Visible = false;
+						__main_mmtacca.Visible = false;
+						__main_label135.Visible = false;
+						__main_moatacca.Visible = false;
+						__main_offset.Visible = false;
+						__main_label89.Visible = false;
+						__main_checkbox2.Enabled = true;
+						__main_checkbox7.Checked = false;
 					}
 				}
 				if (__main_combobox1.SelectedIndex.ToString(cul) ==  "7")
 				{
 					{
 						__main_offset.Text = "0";
-						__main_label89.Visible = bool.Parse("false".ToLower(cul));
-						__main_label37.Visible = bool.Parse("false".ToLower(cul));
-						__main_mmtacca.Visible = bool.Parse("false".ToLower(cul));
-						__main_label135.Visible = bool.Parse("false".ToLower(cul));
-						__main_moatacca.Visible = bool.Parse("false".ToLower(cul));
-						__main_offset.Visible = bool.Parse("false".ToLower(cul));
-						__main_checkbox2.Enabled = bool.Parse("true".ToLower(cul));
-						__main_checkbox7.Checked = bool.Parse("false".ToLower(cul));
+						__main_label89.Visible = false;
+						__main_label37.Visible = false;
+						__main_mmtacca.Visible = false;
+						__main_label135.Visible = false;
+						__main_moatacca.Visible = false;
+						__main_offset.Visible = false;
+						__main_checkbox2.Enabled = true;
+						__main_checkbox7.Checked = false;
 						__main_numtacche.Value = 4;
-						__main_numtacche.Enabled = bool.Parse("false".ToLower(cul));
+						__main_numtacche.Enabled = false;
 					}
 				}
 				// Commas are swapped for dots because every later parse uses cul. A comma typed
 				// into the user-editable fields (index 5) would otherwise be misread or throw.
 				__main_offset.Text = __main_offset.Text.Replace(',', '.');
 				__main_mmtacca.Text = __main_mmtacca.Text.Replace(',', '.');
-				__main_checkbox6.Checked = bool.Parse("true".ToLower(cul));
+				__main_checkbox6.Checked = true;
 				bool done = false;
 				// The value is read after the preset blocks, so index 0 to 4 sets mm1 again to the
 				// same value written to mmtacca above.

@@ -184,7 +184,7 @@ else
 // is put back when the table is closed.
 var__main_oldist=(double)(__main_distanza.Value);
 __main_angsitobis.Value=(decimal)((int)((double)(__main_angsito.Value)));
-__main_checkbox2.Checked=bool.Parse("true".ToLower(cul));
+__main_checkbox2.Checked=true;
 if(__main_combobox1.SelectedIndex.ToString(cul)=="0")
 {
 __main_tabbal.Text="NForce - NP-R2";
@@ -270,7 +270,7 @@ __main_tab.TableStyles[0].ForeColor=Color.FromArgb(255,255,0);
 }
 // This sets the start one Delta below DistMin, because the loop adds Delta before each row.
 __main_distanza.Value=(decimal)((int)(((double)(__main_distmin.Value))-((double)(__main_delta.Value))));
-Cursor.Current=bool.Parse("true".ToLower(cul))?(Cursors.WaitCursor):(Cursors.Default);
+Cursor.Current=Cursors.WaitCursor;
 var__main_conta=(double)(__main_distanza.Value);
 double _ll6m,_ur6m,__uu6m;
 _ll6m=(double)(__main_delta.Value);
@@ -301,7 +301,7 @@ var__main_tick=double.Parse(formatTick[0]=='d'?((int)tickValue).ToString(formatT
 double horizontalDist=((double)(__main_distanza.Value))*Math.Cos(((double)(__main_angsito.Value))*0.017453277777777776);
 // Reticle marks are shown only for reticle indices 0 to 5 with checkbox7 ticked. Any other case
 // writes "n.d." and uses a red grid.
-if((__main_combobox1.SelectedIndex<=5)&&(__main_checkbox7.Checked.ToString(cul).ToLower(cul)!="false"))
+if((__main_combobox1.SelectedIndex<=5)&&(__main_checkbox7.Checked))
 {__main_tab.TableStyles[0].GridLineColor=Color.FromArgb(-16777216);
 formatDist="0".ToLower(cul);
 __main_tab.AddRow(new object[] {(System.Convert.ToString(__main_distanza.Value,cul)??"")+", "+(formatDist[0]=='d'?((int)horizontalDist).ToString(formatDist,cul):horizontalDist.ToString(formatDist,cul)),("  "+var__main_impatto.ToString(cul)),(" "+var__main_click.ToString(cul)),("  "+var__main_tick.ToString(cul))});
@@ -315,7 +315,7 @@ __main_tab.AddRow(new object[] {(System.Convert.ToString(__main_distanza.Value,c
 __uu6m=var__main_conta;
 var__main_conta=(__uu6m=__uu6m+_ll6m);
 }
-Cursor.Current=bool.Parse("false".ToLower(cul))?(Cursors.WaitCursor):(Cursors.Default);
+Cursor.Current=Cursors.Default;
 }
 }
 return __retVal;

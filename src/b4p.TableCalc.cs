@@ -51,7 +51,7 @@ namespace Dbasic
 					this.__main_ingrrealetris.BackColor = Color.FromArgb(255, 255, 255);
 					// Set only once the magnification check passes. Reticle labels follow the
 					// combo index, and an index outside 0 to 7 leaves the previous label.
-					this.__main_checkbox2.Checked = bool.Parse("true".ToLower(b4p.cul));
+					this.__main_checkbox2.Checked = true;
 					if (this.__main_combobox1.SelectedIndex.ToString(b4p.cul) == "0")
 					{
 						this.__main_tabbal.Text = "NForce - NP-R2";
@@ -152,13 +152,12 @@ namespace Dbasic
 						// step before computing. With a start of 50 and a step of 10 it holds 40,
 						// and the first row shows 50.
 						this.__main_distanza.Value = (decimal)(int)((double)this.__main_distmin.Value - (double)this.__main_delta.Value);
-						bool value2 = this.__main_checkbox8.Checked;
-						if (value2.ToString(b4p.cul).ToLower(b4p.cul) == "true")
+						if (this.__main_checkbox8.Checked)
 						{
 							this.__main_tabbalbis.show();
 							this.__main_ritorna3.Focus();
 						}
-						Cursor.Current = (bool.Parse("true".ToLower(b4p.cul)) ? Cursors.WaitCursor : Cursors.Default);
+						Cursor.Current = Cursors.WaitCursor;
 						string[] values = new string[]
 						{
 							"   [metri]",
@@ -197,7 +196,7 @@ namespace Dbasic
 							this.var__main_tick = double.Parse((!("0.00".ToLower(b4p.cul)[0] == 'd')) ? ((this.var__main_moavert / double.Parse(this.__main_moatacca.Text, b4p.cul) + double.Parse(this.__main_offset.Text, b4p.cul)) / (double.Parse(this.__main_ingrmax.Text, b4p.cul) / double.Parse(this.__main_ingrreale.Text, b4p.cul))).ToString("0.00".ToLower(b4p.cul), b4p.cul) : ((int)((this.var__main_moavert / double.Parse(this.__main_moatacca.Text, b4p.cul) + double.Parse(this.__main_offset.Text, b4p.cul)) / (double.Parse(this.__main_ingrmax.Text, b4p.cul) / double.Parse(this.__main_ingrreale.Text, b4p.cul)))).ToString("0.00".ToLower(b4p.cul), b4p.cul), b4p.cul);
 							// Indexes above 5 or an unchecked consistency box give no usable
 							// marks. Those rows show "n.d." and a red grid.
-							if (this.__main_combobox1.SelectedIndex > 5.0 || this.__main_checkbox7.Checked.ToString(b4p.cul).ToLower(b4p.cul) == "false")
+							if (this.__main_combobox1.SelectedIndex > 5.0 || !this.__main_checkbox7.Checked)
 							{
 								this.__main_tab.TableStyles[0].GridLineColor = Color.FromArgb(-65536);
 								this.__main_tabbis.TableStyles[0].GridLineColor = Color.FromArgb(-65536);
@@ -244,7 +243,7 @@ namespace Dbasic
 							this.var__main_conta = num3 + num;
 							num3 = this.var__main_conta;
 						}
-						Cursor.Current = (bool.Parse("false".ToLower(b4p.cul)) ? Cursors.WaitCursor : Cursors.Default);
+						Cursor.Current = Cursors.Default;
 					}
 				}
 				// Always restores the distance control from the saved value, even after a failed
@@ -314,11 +313,11 @@ namespace Dbasic
 						// second and third.
 						if (this.__main_mm2.Text == (double.Parse(this.__main_mm1.Text, b4p.cul) * 2.0).ToString(b4p.cul) && this.__main_mm3.Text == (double.Parse(this.__main_mm1.Text, b4p.cul) * 3.0).ToString(b4p.cul) && this.__main_mm4.Text == (double.Parse(this.__main_mm2.Text, b4p.cul) * 2.0).ToString(b4p.cul) && this.__main_mm5.Text == (double.Parse(this.__main_mm1.Text, b4p.cul) * 5.0).ToString(b4p.cul) && this.__main_mm6.Text == (double.Parse(this.__main_mm3.Text, b4p.cul) * 2.0).ToString(b4p.cul))
 						{
-							this.__main_checkbox7.Checked = bool.Parse("true".ToLower(b4p.cul));
+							this.__main_checkbox7.Checked = true;
 						}
 						else
 						{
-							this.__main_checkbox7.Checked = bool.Parse("false".ToLower(b4p.cul));
+							this.__main_checkbox7.Checked = false;
 						}
 						flag = true;
 					}
@@ -326,11 +325,11 @@ namespace Dbasic
 					{
 						if (this.__main_mm2.Text == (double.Parse(this.__main_mm1.Text, b4p.cul) * 2.0).ToString(b4p.cul) && this.__main_mm3.Text == (double.Parse(this.__main_mm1.Text, b4p.cul) * 3.0).ToString(b4p.cul) && this.__main_mm4.Text == (double.Parse(this.__main_mm2.Text, b4p.cul) * 2.0).ToString(b4p.cul) && this.__main_mm5.Text == (double.Parse(this.__main_mm1.Text, b4p.cul) * 5.0).ToString(b4p.cul))
 						{
-							this.__main_checkbox7.Checked = bool.Parse("true".ToLower(b4p.cul));
+							this.__main_checkbox7.Checked = true;
 						}
 						else
 						{
-							this.__main_checkbox7.Checked = bool.Parse("false".ToLower(b4p.cul));
+							this.__main_checkbox7.Checked = false;
 						}
 						flag = true;
 					}
@@ -338,11 +337,11 @@ namespace Dbasic
 					{
 						if (this.__main_mm2.Text == (double.Parse(this.__main_mm1.Text, b4p.cul) * 2.0).ToString(b4p.cul) && this.__main_mm3.Text == (double.Parse(this.__main_mm1.Text, b4p.cul) * 3.0).ToString(b4p.cul) && this.__main_mm4.Text == (double.Parse(this.__main_mm2.Text, b4p.cul) * 2.0).ToString(b4p.cul))
 						{
-							this.__main_checkbox7.Checked = bool.Parse("true".ToLower(b4p.cul));
+							this.__main_checkbox7.Checked = true;
 						}
 						else
 						{
-							this.__main_checkbox7.Checked = bool.Parse("false".ToLower(b4p.cul));
+							this.__main_checkbox7.Checked = false;
 						}
 						flag = true;
 					}
@@ -350,11 +349,11 @@ namespace Dbasic
 					{
 						if (this.__main_mm2.Text == (double.Parse(this.__main_mm1.Text, b4p.cul) * 2.0).ToString(b4p.cul) && this.__main_mm3.Text == (double.Parse(this.__main_mm1.Text, b4p.cul) * 3.0).ToString(b4p.cul))
 						{
-							this.__main_checkbox7.Checked = bool.Parse("true".ToLower(b4p.cul));
+							this.__main_checkbox7.Checked = true;
 						}
 						else
 						{
-							this.__main_checkbox7.Checked = bool.Parse("false".ToLower(b4p.cul));
+							this.__main_checkbox7.Checked = false;
 						}
 						flag = true;
 					}
@@ -362,11 +361,11 @@ namespace Dbasic
 					{
 						if (this.__main_mm2.Text == (double.Parse(this.__main_mm1.Text, b4p.cul) * 2.0).ToString(b4p.cul))
 						{
-							this.__main_checkbox7.Checked = bool.Parse("true".ToLower(b4p.cul));
+							this.__main_checkbox7.Checked = true;
 						}
 						else
 						{
-							this.__main_checkbox7.Checked = bool.Parse("false".ToLower(b4p.cul));
+							this.__main_checkbox7.Checked = false;
 						}
 						flag = true;
 					}
@@ -394,7 +393,7 @@ namespace Dbasic
 				this.__main_moa6.Text = (double.Parse(this.__main_moa6.Text, b4p.cul) * (double.Parse(this.__main_ingrmax.Text, b4p.cul) / double.Parse(this.__main_ingrrealebis.Text, b4p.cul))).ToString(b4p.cul);
 				// Distance calculation is enabled only after a successful conversion, since any
 				// parse failure jumps to the catch first.
-				this.__main_calcoladist.Enabled = bool.Parse("true".ToLower(b4p.cul));
+				this.__main_calcoladist.Enabled = true;
 				result = "";
 			}
 			catch (Exception ex)

@@ -35,8 +35,6 @@ namespace Dbasic {
             double[] limitiVel = { 300, 400, 500, 600, 700, 800, 900, 1000, 1050, 1075, 1100, 1110, 1120, 1130, 1150, 1250, 1500, 2000, 2500, 3000, 3500, 4000, 4500 };
             double[] limitiSua = { 43041, 36664.2, 31488.6, 27124.6, 23415.1, 20325.5, 17879.9, 16095.6, 15433.3, 15150.3, 14894.3, 14798.5, 14706.2, 14616.9, 14447, 13720.5, 12330.3, 10168.1, 8332.83, 6699.05, 5245.45, 3958.11, 2812.29 };
             int riga;
-            string out1d;
-            string out2d;
             try {
                 // The demo caps the distance at 200 m. The control is reset before anything is
                 // read from it, so every later read of __main_distanza.Value sees at most 200.
@@ -238,12 +236,11 @@ namespace Dbasic {
                         // ×2.54 turns it into cm, and the minus sign makes a low impact negative.
                         var__main_impatto=var__main_impmoa*(var__main_x/3)/100*-2.54;
                         var__main_impatto=var__main_impatto+var__main_scarto;
-                        out1d = __main_checkbox1.Checked.ToString(cul).ToLower(cul);
-                        if(out1d=="false")
+                        if(!__main_checkbox1.Checked)
                          {
                             __main_caduta.Text="  "+var__main_impatto.ToString("0.0", cul)+" cm";
                         }
-                        else if(out1d=="true")
+                        else
                          {
                             // 1 MOA is about 2.9088 cm at 100 m, so at 200 m one MOA is 5.8176 cm.
                             var__main_kmoa=2.9088*(double)(__main_distanza.Value)/100;
@@ -269,18 +266,17 @@ namespace Dbasic {
                          {
                             var__main_valclick=((double)(1));
                         }
-                        out2d = __main_checkbox2.Checked.ToString(cul).ToLower(cul);
-                        if(out2d=="false")
+                        if(!__main_checkbox2.Checked)
                          {
                             // The sign is inverted so that the click count shows the correction
                             // needed, not the impact.
                             __main_tacche.Text="  "+((0-var__main_impatto)/(var__main_valclick*(double)(__main_distanza.Value)/100)).ToString("0.00", cul)+" Click";
                         }
-                        else if(out2d=="true")
+                        else
                          {
                             // Turret marks are shown only when checkbox7 is ticked and combobox1's
                             // index is 5 or lower. Otherwise "n.d." is displayed.
-                            if(((__main_combobox1.SelectedIndex>5)||(__main_checkbox7.Checked.ToString(cul).ToLower(cul)=="false"))) {
+                            if(((__main_combobox1.SelectedIndex>5)||(!__main_checkbox7.Checked))) {
                                     __main_tacche.Text="       n.d." ; 
                             }
                             else {
