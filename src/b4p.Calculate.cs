@@ -76,11 +76,7 @@ public partial class b4p
   try { ((del0)htSubs["_" + Other.FixRuntimeControlName("Scrivi","main").ToLower(cul)])();
   __main_cervopocket.show();return "";} catch (Exception e){ ShowError(e,"_main_esciinput_click");return "";}}
 
-  string __main_calcola_click() { string l0="";
-  string l1="";
-  string l2="";
-  string l3="";
-  string l4="";
+  string __main_calcola_click() {
   // The current distance is kept before the cartridge file overwrites the fields.
   try{ var__main_oldist=(double)__main_distanza.Value;if(__main_ingrreale.Text!=__main_ingrmax.Text) {
   { __main_ingrreale.ForeColor=Color.FromArgb(255,0,0); }} else {
@@ -102,16 +98,16 @@ public partial class b4p
   __main_label19.BackColor=Color.FromArgb(64,128,128);
   __main_label20.BackColor=Color.FromArgb(64,128,128);}
   ((del0)htSubs["_" + Other.FixRuntimeControlName("Calcmoa","main").ToLower(cul)])();
-  bool l22=false;
-  string l23=__main_combobox2.SelectedIndex.ToString(cul);
+  bool fileLoaded=false;
+  string selectedCar=__main_combobox2.SelectedIndex.ToString(cul);
   do {
-  if(l23=="0") {
+  if(selectedCar=="0") {
   htStreams.Add("_main_c1",new CStreamReader(Path.Combine(b4pdir,"Car1.txt"),Encoding.ASCII));
   var__main_i=1;
   while(var__main_i<=26) {
   // A missing line is stored as "@eof@" rather than null. The null checks below therefore only
   // catch slots that were never filled.
-  var__main_r[(int)var__main_i]=(l0=(htStreams["_main_c1"] as StreamReader).ReadLine())==(null)?"@eof@":l0;
+  var__main_r[(int)var__main_i]=(htStreams["_main_c1"] as StreamReader).ReadLine()??"@eof@";
   var__main_i=var__main_i+1;
   }
   // The reader is closed and removed from htStreams. If the key stayed, Add would throw on the
@@ -120,39 +116,39 @@ public partial class b4p
   (htStreams["_main_c1"] as IStream).Close();
   htStreams.Remove("_main_c1");
   GC.Collect();}
-  l22=true;
+  fileLoaded=true;
   break;} else
-  if(l23=="1") {
+  if(selectedCar=="1") {
   htStreams.Add("_main_c1",new CStreamReader(Path.Combine(b4pdir,"Car2.txt"),Encoding.ASCII));
   var__main_i=1;
   while(var__main_i<=26) {
-  var__main_r[(int)var__main_i]=(l1=(htStreams["_main_c1"] as StreamReader).ReadLine())==(null)?"@eof@":l1;
+  var__main_r[(int)var__main_i]=(htStreams["_main_c1"] as StreamReader).ReadLine()??"@eof@";
   var__main_i=var__main_i+1;
   }
   if(htStreams.Contains("_main_c1")) {
   (htStreams["_main_c1"] as IStream).Close();
   htStreams.Remove("_main_c1");
   GC.Collect();}
-  l22=true;
+  fileLoaded=true;
   break;} else
-  if(l23=="2") {
+  if(selectedCar=="2") {
   htStreams.Add("_main_c1",new CStreamReader(Path.Combine(b4pdir,"Car3.txt"),Encoding.ASCII));
   var__main_i=1;
   while(var__main_i<=26) {
-  var__main_r[(int)var__main_i]=(l2=(htStreams["_main_c1"] as StreamReader).ReadLine())==(null)?"@eof@":l2;
+  var__main_r[(int)var__main_i]=(htStreams["_main_c1"] as StreamReader).ReadLine()??"@eof@";
   var__main_i=var__main_i+1;
   }
   if(htStreams.Contains("_main_c1")) {
   (htStreams["_main_c1"] as IStream).Close();
   htStreams.Remove("_main_c1");
   GC.Collect();}
-  l22=true;
+  fileLoaded=true;
   break;}
-  // l23 comes from SelectedIndex and is never empty, so the loop always runs once. An index other
-  // than 0 to 2 reads no file, and r keeps the values from the previous load.
-  if(l22 || l23!="") {
+  // selectedCar comes from SelectedIndex and is never empty, so the loop always runs once. An
+  // index other than 0 to 2 reads no file, and r keeps the values from the previous load.
+  if(fileLoaded || selectedCar!="") {
   break;} else {
-  l23="0";
+  selectedCar="0";
   }
   } while(true);
   __main_calibro.Text=(var__main_r[1])==(null)?"":(var__main_r[1]);
@@ -162,14 +158,14 @@ public partial class b4p
   __main_hmira.Text=(var__main_r[5])==(null)?"":(var__main_r[5]);
   // Line 6 of the cartridge file is the click index. An empty line maps to index 0. Any other
   // non-numeric text makes Parse throw, which ends in ShowError.
-  __main_moaclick.SelectedIndex=(int)((var__main_r[6])==(null)?0:double.Parse((l3=var__main_r[6])==""?"0":l3,cul));
+  __main_moaclick.SelectedIndex=(int)((var__main_r[6])==(null)?0:double.Parse(var__main_r[6]==""?"0":var__main_r[6],cul));
   __main_zero.Text=(var__main_r[7])==(null)?"":(var__main_r[7]);
   __main_ingrmax.Text=(var__main_r[8])==(null)?"":(var__main_r[8]);
   __main_mmtacca.Text=(var__main_r[9])==(null)?"":(var__main_r[9]);
   __main_moatacca.Text=(var__main_r[10])==(null)?"":(var__main_r[10]);
   __main_offset.Text=(var__main_r[11])==(null)?"":(var__main_r[11]);
   __main_commento.Text=(var__main_r[19])==(null)?"":(var__main_r[19]);
-  __main_combobox1.SelectedIndex=(int)((var__main_r[20])==(null)?0:double.Parse((l4=var__main_r[20])==""?"0":l4,cul));
+  __main_combobox1.SelectedIndex=(int)((var__main_r[20])==(null)?0:double.Parse(var__main_r[20]==""?"0":var__main_r[20],cul));
   __main_mm1.Text=(var__main_r[21])==(null)?"":(var__main_r[21]);
   __main_mm2.Text=(var__main_r[22])==(null)?"":(var__main_r[22]);
   __main_mm3.Text=(var__main_r[23])==(null)?"":(var__main_r[23]);

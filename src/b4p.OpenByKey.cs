@@ -79,12 +79,12 @@ string __main_apri_keypress(String var__main_key) {
 	String mm3Text = "";
 	String mm4Text = "";
 	String mm5Text = "";
-	bool bForSwitch; string selectedCar; double lastIndex1, counter1, lastIndex2, counter2, lastIndex3, counter3; String mm6Text;
+	bool fileLoaded; string selectedCar; String mm6Text;
 	try {
 		((Dbasic.b4p.del0)htSubs["_" + Other.FixRuntimeControlName("Calcmoa", "main").ToLower(cul)])();
-		bForSwitch = false;
+		fileLoaded = false;
 		selectedCar = __main_combobox2.SelectedIndex.ToString(cul);
-		// The do/while runs once: any branch sets bForSwitch and breaks; an empty index string
+		// The do/while runs once: any branch sets fileLoaded and breaks; an empty index string
 		// would retry as profile 0, but SelectedIndex.ToString never yields empty, so an index of
 		// -1 or above 2 reads no file and leaves var__main_r with its previous contents.
 		do {
@@ -92,52 +92,43 @@ string __main_apri_keypress(String var__main_key) {
 // Every profile reuses the "_main_c1" stream key, so only one profile file can be open at a time.
 htStreams.Add("_main_c1",new CStreamReader(Path.Combine(b4pdir, "Car1.txt"), System.Text.Encoding.ASCII));
 				var__main_i = 1;
-				lastIndex1 = 26;
-				counter1 = var__main_i;
-				while(counter1<=lastIndex1){
+				while(var__main_i<=26){
 				lineCar1 = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine();
 // A missing line stores "@eof@" rather than null, so a short file puts that marker into the text
 // boxes instead of blanking them.
-var__main_r[(int)( var__main_i)] = ( lineCar1==null ? "@eof@" : lineCar1);;
-				counter1 = var__main_i;
-				var__main_i = (double)( counter1 = counter1 + 1 );
+var__main_r[(int)( var__main_i)] = ( lineCar1==null ? "@eof@" : lineCar1);
+				var__main_i = var__main_i + 1;
 				}
 				if (htStreams.Contains("_main_c1")) {
 					((IStream)htStreams["_main_c1"]).Close();htStreams.Remove("_main_c1");System.GC.Collect();
 				}
-				bForSwitch = true;
+				fileLoaded = true;
 			} else if (selectedCar == "1") {
 htStreams.Add("_main_c1",new CStreamReader(Path.Combine(b4pdir, "Car2.txt"), System.Text.Encoding.ASCII));
 				var__main_i = 1;
-				lastIndex2 = 26;
-				counter2 = var__main_i;
-				while(counter2<=lastIndex2){
+				while(var__main_i<=26){
 				lineCar2 = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine();
-var__main_r[(int)( var__main_i)] = ( lineCar2==null ? "@eof@" : lineCar2);;
-				counter2 = var__main_i;
-				var__main_i = (double)( counter2 = counter2 + 1 );
+var__main_r[(int)( var__main_i)] = ( lineCar2==null ? "@eof@" : lineCar2);
+				var__main_i = var__main_i + 1;
 				}
 				if (htStreams.Contains("_main_c1")) {
 					((IStream)htStreams["_main_c1"]).Close();htStreams.Remove("_main_c1");System.GC.Collect();
 				}
-				bForSwitch = true;
+				fileLoaded = true;
 			} else if (selectedCar == "2") {
 htStreams.Add("_main_c1",new CStreamReader(Path.Combine(b4pdir, "Car3.txt"), System.Text.Encoding.ASCII));
 				var__main_i = 1;
-				lastIndex3 = 26;
-				counter3 = var__main_i;
-				while(counter3<=lastIndex3){
+				while(var__main_i<=26){
 				lineCar3 = ((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine();
-var__main_r[(int)( var__main_i)] = ( lineCar3==null ? "@eof@" : lineCar3);;
-				counter3 = var__main_i;
-				var__main_i = (double)( counter3 = counter3 + 1 );
+var__main_r[(int)( var__main_i)] = ( lineCar3==null ? "@eof@" : lineCar3);
+				var__main_i = var__main_i + 1;
 				}
 				if (htStreams.Contains("_main_c1")) {
 					((IStream)htStreams["_main_c1"]).Close();htStreams.Remove("_main_c1");System.GC.Collect();
 				}
-				bForSwitch = true;
+				fileLoaded = true;
 			}
-			if (!bForSwitch && selectedCar == "") {selectedCar = "0";}
+			if (!fileLoaded && selectedCar == "") {selectedCar = "0";}
 			else break;
   } while(true);
 		var calibroBox = __main_calibro;
@@ -218,23 +209,17 @@ this.__main_balistica.Text = __main_commento.Text;
 }
 
 string __main_cbsi_click() {
-	String formatString = "@NULL@";
-	String formattedValue;
 	try {
 this.__main_datiinput.show();
 		__main_coeffbal.BackColor = Color.FromArgb(192,192,192);
 		// The comparison needs the leading space, since " Errore" is the exact text written to the
 		// kbal field; in that case the coefficient box shows " ???" instead of a number.
 		if ((__main_kbal.Text == " Errore")) {
-		var errorBox = __main_coeffbal;
-errorBox.Text = " ???";;
+		__main_coeffbal.Text = " ???";
 		__main_coeffbal.Focus();
 } else {
-		var coeffBalBox = __main_coeffbal;
-		// "0.000" never starts with 'd', so k_bal is formatted with three decimals using cul;
-		// 0.3354 becomes "0.335".
-		formatString = "0.000".ToLower(cul); 		formattedValue = (formatString[0]!='d' ? var__main_k_bal.ToString(formatString, cul) : ((int)(var__main_k_bal)).ToString(formatString, cul));
-coeffBalBox.Text = ( formattedValue==null ? "" : formattedValue);;
+		// k_bal is formatted with three decimals using cul; 0.3354 becomes "0.335".
+		__main_coeffbal.Text = var__main_k_bal.ToString("0.000", cul);
 		__main_coeffbal.Focus();
 }
 		return "";
@@ -263,10 +248,9 @@ string __main_apricb_click(){
 	try{
 this.__main_calcolocb.show();
 		__main_vel1.Focus();
-		var kBalBox = __main_kbal;
 // Resetting kbal to a single space clears any earlier " Errore" text, so a previous failure cannot
 // block applying the next result.
-kBalBox.Text = " ";;
+		__main_kbal.Text = " ";
 		return "";
 
 	}

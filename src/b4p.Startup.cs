@@ -206,18 +206,17 @@ namespace Dbasic {
                 __main_hardware = new System.Hardware();
                 htControls["__main_hardware"] = __main_hardware;
                 CEnhancedObject.htShemotAzamim[__main_hardware] = "__main_hardware";
-                bool sw1Flag = false;
-                string sw1Value = __main_combobox2.SelectedIndex.ToString(cul);
+                bool fileLoaded = false;
+                string selectedCar = __main_combobox2.SelectedIndex.ToString(cul);
                 while(true) {
-                    if(sw1Value == "0") {
+                    if(selectedCar == "0") {
                         // Each profile file is read as exactly 26 lines into slots 1 to 26 of the
                         // 28-slot array; slot 0 is never filled. A file with fewer lines leaves
                         // the marker "@eof@" in the remaining slots, and any lines past the 26th
                         // are ignored.
                         htStreams.Add("_main_c1", new CStreamReader(Path.Combine(b4pdir, "Car1.txt"), Encoding.ASCII));
                         var__main_i = 1;
-                        double var__main_FLoopE = 26;
-                        for(; var__main_i <= var__main_FLoopE; var__main_i = var__main_i + 1) {
+                        for(; var__main_i <= 26; var__main_i = var__main_i + 1) {
                         line = ((StreamReader)htStreams["_main_c1"]).ReadLine();
                         var__main_r[(int)(var__main_i)] = line == null ? "@eof@" : line;
                         }
@@ -225,33 +224,31 @@ namespace Dbasic {
                         // it stayed, the next htStreams.Add("_main_c1", ...) would throw because
                         // the key would already exist.
                         if (htStreams.Contains("_main_c1")){((IStream)htStreams["_main_c1"]).Close(); htStreams.Remove("_main_c1"); GC.Collect();}
-                        sw1Flag = true;
-                    } else if(sw1Value == "1") {
+                        fileLoaded = true;
+                    } else if(selectedCar == "1") {
                         htStreams.Add("_main_c1", new CStreamReader(Path.Combine(b4pdir, "Car2.txt"), Encoding.ASCII));
                         var__main_i = 1;
-                        double var__main_FLoopE_1 = 26;
-                        for(; var__main_i <= var__main_FLoopE_1; var__main_i = var__main_i + 1) {
+                        for(; var__main_i <= 26; var__main_i = var__main_i + 1) {
                         line = ((StreamReader)htStreams["_main_c1"]).ReadLine();
                         var__main_r[(int)(var__main_i)] = line == null ? "@eof@" : line;
                         }
                         if (htStreams.Contains("_main_c1")){((IStream)htStreams["_main_c1"]).Close(); htStreams.Remove("_main_c1"); GC.Collect();}
-                        sw1Flag = true;
-                    } else if(sw1Value == "2") {
+                        fileLoaded = true;
+                    } else if(selectedCar == "2") {
                         htStreams.Add("_main_c1", new CStreamReader(Path.Combine(b4pdir, "Car3.txt"), Encoding.ASCII));
                         var__main_i = 1;
-                        double var__main_FLoopE_2 = 26;
-                        for(; var__main_i <= var__main_FLoopE_2; var__main_i = var__main_i + 1) {
+                        for(; var__main_i <= 26; var__main_i = var__main_i + 1) {
                         line = ((StreamReader)htStreams["_main_c1"]).ReadLine();
                         var__main_r[(int)(var__main_i)] = line == null ? "@eof@" : line;
                         }
                         if (htStreams.Contains("_main_c1")){((IStream)htStreams["_main_c1"]).Close(); htStreams.Remove("_main_c1"); GC.Collect();}
-                        sw1Flag = true;
+                        fileLoaded = true;
                     }
-                    // The loop runs only once. SelectedIndex is set to 0 in _globals, so sw1Value
+                    // The loop runs only once. SelectedIndex is set to 0 in _globals, so selectedCar
                     // is never empty and the loop exits after the first pass. Only a value other
                     // than "0", "1" or "2" would leave the fields without a loaded profile.
-                    if (sw1Flag || sw1Value != "") {break;}
-                    sw1Value = "0";
+                    if (fileLoaded || selectedCar != "") {break;}
+                    selectedCar = "0";
                 }
                 __main_calibro.Text = var__main_r[1] == null ? "" : var__main_r[1];
                 __main_pesopalla.Text = var__main_r[2] == null ? "" : var__main_r[2];

@@ -41,73 +41,67 @@ __main_label18.BackColor=Color.FromArgb(64,128,128);
 __main_label19.BackColor=Color.FromArgb(64,128,128);
 __main_label20.BackColor=Color.FromArgb(64,128,128);
 ((del0)htSubs["_"+Other.FixRuntimeControlName("Calcmoa","main").ToLower(cul)])();
-bool __fs3m;
-__fs3m=false;
-string __fsv3m=__main_combobox2.SelectedIndex.ToString(cul);
+bool fileLoaded;
+fileLoaded=false;
+string selectedCar=__main_combobox2.SelectedIndex.ToString(cul);
 while(true)
 {
-if(__fsv3m=="0")
+if(selectedCar=="0")
 {
 htStreams.Add("_main_c1",new CStreamReader(System.IO.Path.Combine(b4pdir,"Car1.txt"),Encoding.ASCII));
 var__main_i=1d;
-double _ua2m=26d,__uu2m=var__main_i;
-while(__uu2m<=_ua2m)
+while(var__main_i<=26d)
 {
 // Lines 1 to 26 of the profile are read into r[1..26]. In a shorter file, the missing entries
 // become "@eof@".
 var__main_r[(int)var__main_i]=((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine()??"@eof@";
-__uu2m=var__main_i;
-var__main_i=(__uu2m=__uu2m+1d);
+var__main_i=var__main_i+1d;
 }
 if(htStreams.Contains("_main_c1"))
 {((IStream)htStreams["_main_c1"]).Close();
 htStreams.Remove("_main_c1");
 GC.Collect();
 }
-__fs3m=true;
+fileLoaded=true;
 }
-else if(__fsv3m=="1")
+else if(selectedCar=="1")
 {
 htStreams.Add("_main_c1",new CStreamReader(System.IO.Path.Combine(b4pdir,"Car2.txt"),Encoding.ASCII));
 var__main_i=1d;
-double _ua3m=26d,__uu3m=var__main_i;
-while(__uu3m<=_ua3m)
+while(var__main_i<=26d)
 {
 var__main_r[(int)var__main_i]=((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine()??"@eof@";
-__uu3m=var__main_i;
-var__main_i=(__uu3m=__uu3m+1d);
+var__main_i=var__main_i+1d;
 }
 if(htStreams.Contains("_main_c1"))
 {((IStream)htStreams["_main_c1"]).Close();
 htStreams.Remove("_main_c1");
 GC.Collect();
 }
-__fs3m=true;
+fileLoaded=true;
 }
-else if(__fsv3m=="2")
+else if(selectedCar=="2")
 {
 htStreams.Add("_main_c1",new CStreamReader(System.IO.Path.Combine(b4pdir,"Car3.txt"),Encoding.ASCII));
 var__main_i=1d;
-double _ua4m=26d,__uu4m=var__main_i;
-while(__uu4m<=_ua4m)
+while(var__main_i<=26d)
 {
 var__main_r[(int)var__main_i]=((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine()??"@eof@";
-__uu4m=var__main_i;
-var__main_i=(__uu4m=__uu4m+1d);
+var__main_i=var__main_i+1d;
 }
 if(htStreams.Contains("_main_c1"))
 {((IStream)htStreams["_main_c1"]).Close();
 htStreams.Remove("_main_c1");
 GC.Collect();
 }
-__fs3m=true;
+fileLoaded=true;
 }
 // SelectedIndex as a string is never empty, so this loop always ends after the first pass.
-if(__fs3m||__fsv3m!="")
+if(fileLoaded||selectedCar!="")
 {
 break;
 }
-__fsv3m="0";
+selectedCar="0";
 }
 __main_calibro.Text=var__main_r[1]??"";
 __main_pesopalla.Text=var__main_r[2]??"";
@@ -272,14 +266,13 @@ __main_tab.TableStyles[0].ForeColor=Color.FromArgb(255,255,0);
 __main_distanza.Value=(decimal)((int)(((double)(__main_distmin.Value))-((double)(__main_delta.Value))));
 Cursor.Current=Cursors.WaitCursor;
 var__main_conta=(double)(__main_distanza.Value);
-double _ll6m,_ur6m,__uu6m;
-_ll6m=(double)(__main_delta.Value);
-_ur6m=((double)(__main_distmax.Value))-((double)(__main_delta.Value));
-__uu6m=var__main_conta;
+double step,end;
+step=(double)(__main_delta.Value);
+end=((double)(__main_distmax.Value))-((double)(__main_delta.Value));
 // The rows run from DistMin to DistMax. Distanza starts one Delta below DistMin, and each pass
 // adds Delta before calculating, so the bound is DistMax minus Delta. With DistMin 100, Delta 50
 // and DistMax 300, the rows are 100, 150, 200, 250 and 300.
-while((_ll6m>0d)?(__uu6m<=_ur6m):(__uu6m>=_ur6m))
+while((step>0d)?(var__main_conta<=end):(var__main_conta>=end))
 {__main_distanza.Value=(decimal)((int)(((double)(__main_distanza.Value))+((double)(__main_delta.Value))));
 ((del0)htSubs["_"+Other.FixRuntimeControlName("Calcolo","main").ToLower(cul)])();
 formatImpatto="0.0".ToLower(cul);
@@ -312,8 +305,7 @@ var__main_ticknd="n.d.";
 formatDistNd="0".ToLower(cul);
 __main_tab.AddRow(new object[] {(System.Convert.ToString(__main_distanza.Value,cul)??"")+", "+(formatDistNd[0]=='d'?((int)horizontalDist).ToString(formatDistNd,cul):horizontalDist.ToString(formatDistNd,cul)),("  "+var__main_impatto.ToString(cul)),(" "+var__main_click.ToString(cul)),("  "+var__main_ticknd)});
 }
-__uu6m=var__main_conta;
-var__main_conta=(__uu6m=__uu6m+_ll6m);
+var__main_conta=var__main_conta+step;
 }
 Cursor.Current=Cursors.Default;
 }
