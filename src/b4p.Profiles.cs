@@ -50,11 +50,11 @@ namespace Dbasic {
 	}
 	private string __main_scrivi() {
 		try {
-			bool res0001 = false;
-			string switchValue0001;
-			switchValue0001 = __main_combobox2.SelectedIndex.ToString(cul);
+			bool fileWritten = false;
+			string selectedCar;
+			selectedCar = __main_combobox2.SelectedIndex.ToString(cul);
 			while (true) {
-				if (switchValue0001 == ("0").ToLower(cul)) {
+				if (selectedCar == "0") {
 					// Every WriteLine below defines one line of the profile file. Their order must
 					// match the indices used in __main_leggi. The file is overwritten, not
 					// appended. Encoding.ASCII replaces any non-ASCII character, for example in
@@ -95,8 +95,8 @@ namespace Dbasic {
 							GC.Collect();
 						}
 					}
-					res0001 = true;
-				} else if (switchValue0001 == ("1").ToLower(cul)) {
+					fileWritten = true;
+				} else if (selectedCar == "1") {
 					// The second profile uses the same 26-line layout as Car1.txt.
 					htStreams.Add(("_main_c1"), new CStreamWriter(Path.Combine(b4pdir, "Car2.txt"), false, Encoding.ASCII));
 					{
@@ -132,8 +132,8 @@ namespace Dbasic {
 							GC.Collect();
 						}
 					}
-					res0001 = true;
-				} else if (switchValue0001 == ("2").ToLower(cul)) {
+					fileWritten = true;
+				} else if (selectedCar == "2") {
 					// The third profile uses the same 26-line layout as Car1.txt.
 					htStreams.Add(("_main_c1"), new CStreamWriter(Path.Combine(b4pdir, "Car3.txt"), false, Encoding.ASCII));
 					{
@@ -169,13 +169,13 @@ namespace Dbasic {
 							GC.Collect();
 						}
 					}
-					res0001 = true;
+					fileWritten = true;
 				}
 				// SelectedIndex.ToString never yields "", so the loop always ends after one pass.
 				// With no selection the value is "-1": no branch matches, and nothing is read or
 				// written.
-				if (res0001 || !(switchValue0001 == "")) break;
-				switchValue0001 = ("0").ToLower(cul);
+				if (fileWritten || !(selectedCar == "")) break;
+				selectedCar = "0";
 			}
 			return "";
 		} catch (Exception e) {
@@ -185,93 +185,89 @@ namespace Dbasic {
 	}
 	private string __main_leggi() {
 		try {
-			string temp0001, temp0002, temp0003, temp0004, temp0005, temp0006, temp0007, temp0008, temp0009, temp0010, temp0011, temp0012, temp0013, temp0014, temp0015, temp0016, temp0017, temp0018, temp0019, temp0020, temp0021, temp0022, temp0023, temp0024, temp0025, temp0026, temp0027, temp0028, temp0029;
-			bool res0001 = false;
-			string switchValue0001;
-			switchValue0001 = __main_combobox2.SelectedIndex.ToString(cul);
+			bool fileLoaded = false;
+			string selectedCar;
+			selectedCar = __main_combobox2.SelectedIndex.ToString(cul);
 			while (true) {
-				if (switchValue0001 == ("0").ToLower(cul)) {
+				if (selectedCar == "0") {
 					// The same key "_main_c1" is used for reading and writing, so only one profile
 					// stream can be registered at a time.
 					htStreams.Add(("_main_c1"), new CStreamReader(Path.Combine(b4pdir, "Car1.txt"), Encoding.ASCII));
 					var__main_i = 1d;
-					double ForEachEnd0001 = 26;
 					// Slots 1 to 26 of var__main_r are filled in the same order __main_scrivi
 					// writes them. Slot 0 is not used. The counter is a double and is cast to int
 					// for indexing.
-					for (double endd0002 = var__main_i; endd0002 <= ForEachEnd0001; endd0002 = var__main_i += 1d) {
+					for (; var__main_i <= 26; var__main_i += 1d) {
 						// A file shorter than 26 lines fills the remaining slots with "@eof@".
 						// That text is later copied into the text boxes, and the first numeric
 						// field that receives it throws in double.Parse. Fields after that point
 						// keep their old values.
-						var__main_r[(int)var__main_i] = ((temp0001 = ((StreamReader)htStreams[("_main_c1")]).ReadLine()) == null ? "@eof@" : temp0001);
+						var__main_r[(int)var__main_i] = ((StreamReader)htStreams[("_main_c1")]).ReadLine() ?? "@eof@";
 					}
 					if (htStreams.Contains("_main_c1")) {
 						((IStream)htStreams[("_main_c1")]).Close();
 						htStreams.Remove("_main_c1");
 						GC.Collect();
 					}
-					res0001 = true;
-				} else if (switchValue0001 == ("1").ToLower(cul)) {
+					fileLoaded = true;
+				} else if (selectedCar == "1") {
 					htStreams.Add(("_main_c1"), new CStreamReader(Path.Combine(b4pdir, "Car2.txt"), Encoding.ASCII));
 					var__main_i = 1d;
-					double ForEachEnd0003 = 26;
-					for (double endd0004 = var__main_i; endd0004 <= ForEachEnd0003; endd0004 = var__main_i += 1d) {
-						var__main_r[(int)var__main_i] = ((temp0002 = ((StreamReader)htStreams[("_main_c1")]).ReadLine()) == null ? "@eof@" : temp0002);
+					for (; var__main_i <= 26; var__main_i += 1d) {
+						var__main_r[(int)var__main_i] = ((StreamReader)htStreams[("_main_c1")]).ReadLine() ?? "@eof@";
 					}
 					if (htStreams.Contains("_main_c1")) {
 						((IStream)htStreams[("_main_c1")]).Close();
 						htStreams.Remove("_main_c1");
 						GC.Collect();
 					}
-					res0001 = true;
-				} else if (switchValue0001 == ("2").ToLower(cul)) {
+					fileLoaded = true;
+				} else if (selectedCar == "2") {
 					htStreams.Add(("_main_c1"), new CStreamReader(Path.Combine(b4pdir, "Car3.txt"), Encoding.ASCII));
 					var__main_i = 1d;
-					double ForEachEnd0005 = 26;
-					for (double endd0006 = var__main_i; endd0006 <= ForEachEnd0005; endd0006 = var__main_i += 1d) {
-						var__main_r[(int)var__main_i] = ((temp0003 = ((StreamReader)htStreams[("_main_c1")]).ReadLine()) == null ? "@eof@" : temp0003);
+					for (; var__main_i <= 26; var__main_i += 1d) {
+						var__main_r[(int)var__main_i] = ((StreamReader)htStreams[("_main_c1")]).ReadLine() ?? "@eof@";
 					}
 					if (htStreams.Contains("_main_c1")) {
 						((IStream)htStreams[("_main_c1")]).Close();
 						htStreams.Remove("_main_c1");
 						GC.Collect();
 					}
-					res0001 = true;
+					fileLoaded = true;
 				}
-				if (res0001 || !(switchValue0001 == "")) break;
-				switchValue0001 = ("0").ToLower(cul);
+				if (fileLoaded || !(selectedCar == "")) break;
+				selectedCar = "0";
 			}
 			// If no profile branch ran, var__main_r still holds whatever was loaded last time, and
 			// those values are applied again.
-			__main_calibro.Text = (temp0004 = var__main_r[1]) == null ? "" : temp0004;
-			__main_pesopalla.Text = (temp0005 = var__main_r[2]) == null ? "" : temp0005;
-			__main_veliniz.Text = (temp0006 = var__main_r[3]) == null ? "" : temp0006;
-			__main_coeffbal.Text = (temp0007 = var__main_r[4]) == null ? "" : temp0007;
-			__main_hmira.Text = (temp0008 = var__main_r[5]) == null ? "" : temp0008;
+			__main_calibro.Text = var__main_r[1] == null ? "" : var__main_r[1];
+			__main_pesopalla.Text = var__main_r[2] == null ? "" : var__main_r[2];
+			__main_veliniz.Text = var__main_r[3] == null ? "" : var__main_r[3];
+			__main_coeffbal.Text = var__main_r[4] == null ? "" : var__main_r[4];
+			__main_hmira.Text = var__main_r[5] == null ? "" : var__main_r[5];
 			// An empty line is read as 0. Fractions are truncated by the int cast. A value outside
 			// the control's range throws and stops the remaining assignments.
-			__main_moaclick.SelectedIndex = (int) ((temp0009 = var__main_r[6]) == null ? 0d : double.Parse(temp0009 == "" ? "0" : temp0009, cul));
-			__main_zero.Text = (temp0010 = var__main_r[7]) == null ? "" : temp0010;
-			__main_ingrmax.Text = (temp0011 = var__main_r[8]) == null ? "" : temp0011;
-			__main_mmtacca.Text = (temp0012 = var__main_r[9]) == null ? "" : temp0012;
-			__main_moatacca.Text = (temp0013 = var__main_r[10]) == null ? "" : temp0013;
-			__main_offset.Text = (temp0014 = var__main_r[11]) == null ? "" : temp0014;
-			__main_distanza.Value = (int) ((temp0015 = var__main_r[12]) == null ? 0d : double.Parse(temp0015 == "" ? "0" : temp0015, cul));
-			__main_angsito.Value = (int) ((temp0016 = var__main_r[13]) == null ? 0d : double.Parse(temp0016 == "" ? "0" : temp0016, cul));
-			__main_quota.Value = (int) ((temp0017 = var__main_r[14]) == null ? 0d : double.Parse(temp0017 == "" ? "0" : temp0017, cul));
-			__main_temp.Value = (int) ((temp0018 = var__main_r[15]) == null ? 0d : double.Parse(temp0018 == "" ? "0" : temp0018, cul));
-			__main_velvento.Text = (temp0019 = var__main_r[16]) == null ? "" : temp0019;
-			__main_ingrreale.Text = (temp0020 = var__main_r[17]) == null ? "" : temp0020;
-			__main_hmaxgee.Text = (temp0021 = var__main_r[18]) == null ? "" : temp0021;
-			__main_commento.Text = (temp0022 = var__main_r[19]) == null ? "" : temp0022;
-			__main_combobox1.SelectedIndex = (int) ((temp0023 = var__main_r[20]) == null ? 0d : double.Parse(temp0023 == "" ? "0" : temp0023, cul));
-			__main_mm1.Text = (temp0024 = var__main_r[21]) == null ? "" : temp0024;
-			__main_mm2.Text = (temp0025 = var__main_r[22]) == null ? "" : temp0025;
-			__main_mm3.Text = (temp0026 = var__main_r[23]) == null ? "" : temp0026;
-			__main_mm4.Text = (temp0027 = var__main_r[24]) == null ? "" : temp0027;
-			__main_mm5.Text = (temp0028 = var__main_r[25]) == null ? "" : temp0028;
-			__main_mm6.Text = (temp0029 = var__main_r[26]) == null ? "" : temp0029;
+			__main_moaclick.SelectedIndex = (int) (var__main_r[6] == null ? 0d : double.Parse(var__main_r[6] == "" ? "0" : var__main_r[6], cul));
+			__main_zero.Text = var__main_r[7] == null ? "" : var__main_r[7];
+			__main_ingrmax.Text = var__main_r[8] == null ? "" : var__main_r[8];
+			__main_mmtacca.Text = var__main_r[9] == null ? "" : var__main_r[9];
+			__main_moatacca.Text = var__main_r[10] == null ? "" : var__main_r[10];
+			__main_offset.Text = var__main_r[11] == null ? "" : var__main_r[11];
+			__main_distanza.Value = (int) (var__main_r[12] == null ? 0d : double.Parse(var__main_r[12] == "" ? "0" : var__main_r[12], cul));
+			__main_angsito.Value = (int) (var__main_r[13] == null ? 0d : double.Parse(var__main_r[13] == "" ? "0" : var__main_r[13], cul));
+			__main_quota.Value = (int) (var__main_r[14] == null ? 0d : double.Parse(var__main_r[14] == "" ? "0" : var__main_r[14], cul));
+			__main_temp.Value = (int) (var__main_r[15] == null ? 0d : double.Parse(var__main_r[15] == "" ? "0" : var__main_r[15], cul));
+			__main_velvento.Text = var__main_r[16] == null ? "" : var__main_r[16];
+			__main_ingrreale.Text = var__main_r[17] == null ? "" : var__main_r[17];
+			__main_hmaxgee.Text = var__main_r[18] == null ? "" : var__main_r[18];
+			__main_commento.Text = var__main_r[19] == null ? "" : var__main_r[19];
+			__main_combobox1.SelectedIndex = (int) (var__main_r[20] == null ? 0d : double.Parse(var__main_r[20] == "" ? "0" : var__main_r[20], cul));
+			__main_mm1.Text = var__main_r[21] == null ? "" : var__main_r[21];
+			__main_mm2.Text = var__main_r[22] == null ? "" : var__main_r[22];
+			__main_mm3.Text = var__main_r[23] == null ? "" : var__main_r[23];
+			__main_mm4.Text = var__main_r[24] == null ? "" : var__main_r[24];
+			__main_mm5.Text = var__main_r[25] == null ? "" : var__main_r[25];
+			__main_mm6.Text = var__main_r[26] == null ? "" : var__main_r[26];
 			return "";
 		} catch (Exception e) {
 			ShowError(e, "_main_leggi");
@@ -314,13 +310,11 @@ namespace Dbasic {
 			// stays visible in the fields.
 			__main_mmconv.Text = __main_mmconv.Text.Replace(','.ToString(cul), '.'.ToString(cul));
 			__main_distcalc.Text = __main_distcalc.Text.Replace(','.ToString(cul), '.'.ToString(cul));
-			string temp0001;
 			// Converts millimetres to MOA using 29.089 mm per MOA at 100 m, scaled to the
 			// distance. For example, 29.089 mm at 100 m gives "1.00", and 58.178 mm at 200 m also
-			// gives "1.00". The format "0.00" never starts with "d", so only the floating-point
-			// branch runs. Empty or non-numeric text throws and is reported by ShowError. A
+			// gives "1.00". Empty or non-numeric text throws and is reported by ShowError. A
 			// distance of 0 does not throw; the result is formatted as infinity or NaN text.
-			__main_moaconv.Text = ((temp0001 = ("0.00").ToLower(cul)).StartsWith("d")) ? ((int)(double.Parse(__main_mmconv.Text, cul) / 29.089 * 100 / double.Parse(__main_distcalc.Text, cul))).ToString(temp0001, cul) : (double.Parse(__main_mmconv.Text, cul) / 29.089 * 100 / double.Parse(__main_distcalc.Text, cul)).ToString(temp0001, cul);
+			__main_moaconv.Text = (double.Parse(__main_mmconv.Text, cul) / 29.089 * 100 / double.Parse(__main_distcalc.Text, cul)).ToString("0.00", cul);
 			return "";
 		} catch (Exception e) {
 			ShowError(e, "_main_button10_click");
@@ -333,12 +327,10 @@ namespace Dbasic {
 			// pressed first.
 			__main_moaconvbis.Text = __main_moaconvbis.Text.Replace(','.ToString(cul), '.'.ToString(cul));
 			__main_distcalc.Text = __main_distcalc.Text.Replace(','.ToString(cul), '.'.ToString(cul));
-			string temp0001;
 			// This is the inverse of the mm-to-MOA conversion: MOA × 29.089 × distance / 100. For
 			// example, 1 MOA at 300 m gives 87.267 mm, which displays as "87.3". As with the other
-			// conversion, the "0.0" format keeps the floating-point branch, and empty or
-			// non-numeric input throws.
-			__main_mmconvbis.Text = ((temp0001 = ("0.0").ToLower(cul)).StartsWith("d")) ? ((int)(double.Parse(__main_moaconvbis.Text, cul) * 29.089 * double.Parse(__main_distcalc.Text, cul) / 100)).ToString(temp0001, cul) : (double.Parse(__main_moaconvbis.Text, cul) * 29.089 * double.Parse(__main_distcalc.Text, cul) / 100).ToString(temp0001, cul);
+			// conversion, empty or non-numeric input throws.
+			__main_mmconvbis.Text = (double.Parse(__main_moaconvbis.Text, cul) * 29.089 * double.Parse(__main_distcalc.Text, cul) / 100).ToString("0.0", cul);
 			return "";
 		} catch (Exception e) {
 			ShowError(e, "_main_button11_click");
