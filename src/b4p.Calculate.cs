@@ -64,7 +64,7 @@ public partial class b4p
   MessageBoxButtons.YesNo,MessageBoxIcon.None,MessageBoxDefaultButton.Button1);
   // A result of 6 is DialogResult.Yes. Only then is the rounded GEE written into the zero field,
   // highlighted in red.
-  if((int.Parse(var__main_rgee.ToString(cul)))==6)  {
+  if(var__main_rgee==(int)DialogResult.Yes)  {
   ((del0)htSubs["_" + Other.FixRuntimeControlName("Scrivi","main").ToLower(cul)])();
   __main_datiinput.show();
   __main_zero.Focus();

@@ -127,7 +127,7 @@ namespace Dbasic{
  try{
 
  // This restores the white background after a Delta validation failure has painted it red.
- __main_delta.BackColor = System.Drawing.Color.FromArgb(-1);
+ __main_delta.BackColor = System.Drawing.Color.White;
  return "";
  }
  catch(Exception e){
@@ -231,9 +231,9 @@ namespace Dbasic{
  // This is an exact text comparison. A real magnification that differs from the maximum only in
  // formatting still turns the text red.
  if(__main_ingrrealetris.Value.ToString(cul) != __main_ingrmax.Text){
- __main_ingrrealetris.ForeColor = System.Drawing.Color.FromArgb(-65536);
- __main_tab.TableStyles[0].ForeColor = System.Drawing.Color.FromArgb(-65536);
- __main_tabbis.TableStyles[0].ForeColor = System.Drawing.Color.FromArgb(-65536);
+ __main_ingrrealetris.ForeColor = System.Drawing.Color.Red;
+ __main_tab.TableStyles[0].ForeColor = System.Drawing.Color.Red;
+ __main_tabbis.TableStyles[0].ForeColor = System.Drawing.Color.Red;
  }
 else{
  __main_ingrrealetris.ForeColor = System.Drawing.Color.FromArgb(0,0,0);
@@ -286,7 +286,7 @@ if((double)(double)__main_ingrrealetris.Value > Double.Parse(__main_ingrmax.Text
  // background set here is cleared by __main_delta_valuechanged.
  if((double)(double)__main_delta.Value < 1d){
  System.Windows.Forms.MessageBox.Show("Il valore Delta deve essere maggiore di zero", "Errore", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.None, System.Windows.Forms.MessageBoxDefaultButton.Button1).ToString();
- __main_delta.BackColor = System.Drawing.Color.FromArgb(-65536);
+ __main_delta.BackColor = System.Drawing.Color.Red;
  __main_delta.Focus();
  return ""; // Exit
  }
@@ -343,8 +343,8 @@ if((double)(double)__main_ingrrealetris.Value > Double.Parse(__main_ingrmax.Text
  // and in marking var__main_ticknd as not available. This branch runs when the reticle index is
  // above 5 or checkbox7 is unchecked.
  if(!(__main_combobox1.SelectedIndex <= 5d) || !__main_checkbox7.Checked){
- __main_tab.TableStyles[0].GridLineColor = System.Drawing.Color.FromArgb(-65536);
- __main_tabbis.TableStyles[0].GridLineColor = System.Drawing.Color.FromArgb(-65536);
+ __main_tab.TableStyles[0].GridLineColor = System.Drawing.Color.Red;
+ __main_tabbis.TableStyles[0].GridLineColor = System.Drawing.Color.Red;
  var__main_ticknd = "n.d.";
  output_4 = "0".ToLower(cul);
  output_5 = "0.0".ToLower(cul);
@@ -367,8 +367,8 @@ if((double)(double)__main_ingrrealetris.Value > Double.Parse(__main_ingrmax.Text
  __main_nota.Text = " Velocità del Vento = " + __main_velvento.Text + " m/s";
  }
  else{
- __main_tab.TableStyles[0].GridLineColor = System.Drawing.Color.FromArgb(-16777216);
- __main_tabbis.TableStyles[0].GridLineColor = System.Drawing.Color.FromArgb(-16777216);
+ __main_tab.TableStyles[0].GridLineColor = System.Drawing.Color.Black;
+ __main_tabbis.TableStyles[0].GridLineColor = System.Drawing.Color.Black;
  output_8 = "0".ToLower(cul);
  output_9 = "0.0".ToLower(cul);
  output_10 = "0".ToLower(cul);

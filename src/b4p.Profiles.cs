@@ -14,11 +14,11 @@ namespace Dbasic {
 			// text with cul.
 			__main_ingrrealebis.Text = __main_ingrrealebis.Text.Replace(','.ToString(cul), '.'.ToString(cul));
 			// This is a string comparison, not a numeric one. "4" and "4.0" count as different and
-			// turn the label red. -65536 is opaque red and -16777216 is opaque black in ARGB.
+			// turn the label red.
 			if (__main_ingrrealebis.Text != __main_ingrmaxbis.Text) {
-				__main_ingrreale.ForeColor = Color.FromArgb(-65536);
+				__main_ingrreale.ForeColor = Color.Red;
 			} else {
-				__main_ingrreale.ForeColor = Color.FromArgb(-16777216);
+				__main_ingrreale.ForeColor = Color.Black;
 			}
 			// Either field being empty or non-numeric throws here, and the error is reported
 			// through ShowError. When the value is too large, focus goes back to the field so it

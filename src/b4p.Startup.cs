@@ -374,9 +374,9 @@ namespace Dbasic {
                 if (RCompareEqual(__main_zero.Text, var__main_gee.ToString(cul)) == false) {
                 __main_zero.BackColor = Color.FromArgb(255, 255, 255);
                 }
-                // -65536 is the ARGB value of opaque pure red. A red zero field means the zero
-                // distance came from var__main_gee rather than from what the user typed.
-                if (__main_zero.BackColor.ToArgb().ToString(cul) == (-65536).ToString(cul)) {
+                // A red zero field means the zero distance came from var__main_gee rather than
+                // from what the user typed.
+                if (__main_zero.BackColor.ToArgb() == Color.Red.ToArgb()) {
                 ((int)MessageBox.Show("Nuovo Azzeramento\r\n    a " + var__main_gee.ToString(cul) + " metri", "Wolf_Pocket", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1)).ToString(cul);
                 } else {
                 ((int)MessageBox.Show("Azzeramento\r\n a " + __main_zero.Text + " metri", "Wolf_Pocket", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1)).ToString(cul);

@@ -159,8 +159,8 @@ __main_ingrrealetris.Value=(decimal)((int)(double.Parse(__main_ingrreale.Text,cu
 // The magnification box turns red whenever the real magnification differs from the maximum.
 if((__main_ingrrealetris.Value.ToString(cul))!=(__main_ingrmax.Text))
 {
-__main_ingrrealetris.ForeColor=Color.FromArgb(-65536);
-__main_tab.TableStyles[0].ForeColor=Color.FromArgb(-65536);
+__main_ingrrealetris.ForeColor=Color.Red;
+__main_tab.TableStyles[0].ForeColor=Color.Red;
 }
 else
 {__main_ingrrealetris.ForeColor=Color.FromArgb(0,0,0);
@@ -239,7 +239,7 @@ __main_delta.Value=(decimal)((int)((double)(__main_distmax.Value)));
 // A step below 1 would never advance the loop below, so no table is built.
 if(((double)(__main_delta.Value))<1d)
 {MessageBox.Show("Il valore Delta deve essere maggiore di zero","Errore",MessageBoxButtons.OK,MessageBoxIcon.None,MessageBoxDefaultButton.Button1);
-__main_delta.BackColor=Color.FromArgb(-65536);
+__main_delta.BackColor=Color.Red;
 __main_delta.Focus();
 }
 // This caps the table at about 500 rows. For example, DistMax 1000, DistMin 10 and Delta 1 give
@@ -295,12 +295,12 @@ double horizontalDist=((double)(__main_distanza.Value))*Math.Cos(((double)(__mai
 // Reticle marks are shown only for reticle indices 0 to 5 with checkbox7 ticked. Any other case
 // writes "n.d." and uses a red grid.
 if((__main_combobox1.SelectedIndex<=5)&&(__main_checkbox7.Checked))
-{__main_tab.TableStyles[0].GridLineColor=Color.FromArgb(-16777216);
+{__main_tab.TableStyles[0].GridLineColor=Color.Black;
 formatDist="0".ToLower(cul);
 __main_tab.AddRow(new object[] {(System.Convert.ToString(__main_distanza.Value,cul)??"")+", "+(formatDist[0]=='d'?((int)horizontalDist).ToString(formatDist,cul):horizontalDist.ToString(formatDist,cul)),("  "+var__main_impatto.ToString(cul)),(" "+var__main_click.ToString(cul)),("  "+var__main_tick.ToString(cul))});
 }
 else
-{__main_tab.TableStyles[0].GridLineColor=Color.FromArgb(-65536);
+{__main_tab.TableStyles[0].GridLineColor=Color.Red;
 var__main_ticknd="n.d.";
 formatDistNd="0".ToLower(cul);
 __main_tab.AddRow(new object[] {(System.Convert.ToString(__main_distanza.Value,cul)??"")+", "+(formatDistNd[0]=='d'?((int)horizontalDist).ToString(formatDistNd,cul):horizontalDist.ToString(formatDistNd,cul)),("  "+var__main_impatto.ToString(cul)),(" "+var__main_click.ToString(cul)),("  "+var__main_ticknd)});

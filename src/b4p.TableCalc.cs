@@ -28,9 +28,9 @@ namespace Dbasic
 				// reticle values are rescaled.
 				if (this.__main_ingrrealetris.Value.ToString(b4p.cul) != this.__main_ingrmax.Text)
 				{
-					this.__main_ingrrealetris.ForeColor = Color.FromArgb(-65536);
-					this.__main_tab.TableStyles[0].ForeColor = Color.FromArgb(-65536);
-					this.__main_tabbis.TableStyles[0].ForeColor = Color.FromArgb(-65536);
+					this.__main_ingrrealetris.ForeColor = Color.Red;
+					this.__main_tab.TableStyles[0].ForeColor = Color.Red;
+					this.__main_tabbis.TableStyles[0].ForeColor = Color.Red;
 				}
 				else
 				{
@@ -125,7 +125,7 @@ namespace Dbasic
 					if ((double)this.__main_delta.Value < 1.0)
 					{
 						MessageBox.Show("Il valore Delta deve essere maggiore di zero", "Errore", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1).ToString(b4p.cul);
-						this.__main_delta.BackColor = Color.FromArgb(-65536);
+						this.__main_delta.BackColor = Color.Red;
 						this.__main_delta.Focus();
 					}
 					else if (((double)this.__main_distmax.Value - (double)this.__main_distmin.Value) / (double)this.__main_delta.Value > 500.0)
@@ -198,8 +198,8 @@ namespace Dbasic
 							// marks. Those rows show "n.d." and a red grid.
 							if (this.__main_combobox1.SelectedIndex > 5.0 || !this.__main_checkbox7.Checked)
 							{
-								this.__main_tab.TableStyles[0].GridLineColor = Color.FromArgb(-65536);
-								this.__main_tabbis.TableStyles[0].GridLineColor = Color.FromArgb(-65536);
+								this.__main_tab.TableStyles[0].GridLineColor = Color.Red;
+								this.__main_tabbis.TableStyles[0].GridLineColor = Color.Red;
 								this.var__main_ticknd = "n.d.";
 								this.__main_tab.AddRow(new object[]
 								{
@@ -219,8 +219,8 @@ namespace Dbasic
 							}
 							else
 							{
-								this.__main_tab.TableStyles[0].GridLineColor = Color.FromArgb(-16777216);
-								this.__main_tabbis.TableStyles[0].GridLineColor = Color.FromArgb(-16777216);
+								this.__main_tab.TableStyles[0].GridLineColor = Color.Black;
+								this.__main_tabbis.TableStyles[0].GridLineColor = Color.Black;
 								this.__main_tab.AddRow(new object[]
 								{
 									this.__main_distanza.Value.ToString(b4p.cul) + ", " + ((!("0".ToLower(b4p.cul)[0] == 'd')) ? ((double)this.__main_distanza.Value * Math.Cos((double)this.__main_angsito.Value * 0.017453277777777776)).ToString("0".ToLower(b4p.cul), b4p.cul) : ((int)((double)this.__main_distanza.Value * Math.Cos((double)this.__main_angsito.Value * 0.017453277777777776))).ToString("0".ToLower(b4p.cul), b4p.cul)),
