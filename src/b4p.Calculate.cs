@@ -19,10 +19,7 @@ public partial class b4p
   string __main_datiinput_show() { try { ((del0)htSubs["_" + Other.FixRuntimeControlName("Leggi","main").ToLower(cul)])();
   return "";} catch (Exception e){ ShowError(e,"_main_datiinput_show");return "";}}
 
-  string __main_calcgee_click() { string l0="";
-  string l1="";
-  string l2="";
-  string l3="";
+  string __main_calcgee_click() {
   // Commas are turned into dots because every number is parsed with the fixed culture, which
   // expects a dot.
   try { __main_hmaxgee.Text=__main_hmaxgee.Text.Replace(','.ToString(cul),'.'.ToString(cul));if(__main_valgee.Text=="") {
@@ -44,22 +41,21 @@ public partial class b4p
   // The target rise is increased by 0.4 times the sight height before the square root.
   var__main_e1=  (double.Parse (__main_hmaxgee.Text,cul) + 0.4 * double.Parse (__main_hmira.Text,cul));
   var__main_ff=  (0.0915 * Math.Sqrt(var__main_e1));
-  // The "0.000" format never starts with "d", so the fractional branch always runs. Sectional
-  // density, the weight in grains over 7000 times the squared caliber in inches, is rounded to
+  // Sectional density, the weight in grains over 7000 times the squared caliber in inches, is rounded to
   // three decimals and parsed back. Example: weight 150 and caliber 3.9 give (3.9/25.4)^2 =
   // 0.02358, times 7000 = 165.0, and 150/165.0 = 0.9089, stored as 0.909.
-  var__main_densez=double.Parse ((l0="0.000".ToLower(cul)).StartsWith("d")?((int)(double.Parse (__main_pesopalla.Text,cul) / (7000 * (double.Parse (__main_calibro.Text,cul) / 25.4 * new DDouble(2))))).ToString(l0,cul):(double.Parse (__main_pesopalla.Text,cul) / (7000 * (double.Parse (__main_calibro.Text,cul) / 25.4 * new DDouble(2)))).ToString(l0,cul),cul);
+  var__main_densez=double.Parse ((double.Parse (__main_pesopalla.Text,cul) / (7000 * (double.Parse (__main_calibro.Text,cul) / 25.4 * new DDouble(2)))).ToString("0.000",cul),cul);
   __main_valgee.Text=(1 / var__main_b * Math.Log(double.Parse (__main_veliniz.Text,cul)  * var__main_b * var__main_ff + 1)).ToString(cul);
   // The "0" format rounds GEE to whole metres before it is parsed back, so the value offered as
   // the new zero is an integer. For example, 247.6 becomes 248.
-  var__main_gee=double.Parse ((l0="0".ToLower(cul)).StartsWith("d")?((int)(double.Parse (__main_valgee.Text,cul))).ToString(l0,cul):(l1="0".ToLower(cul)).StartsWith("d")?((int)(double.Parse (__main_valgee.Text,cul))).ToString(l1,cul):((double)(double.Parse (__main_valgee.Text,cul))).ToString(l1,cul),cul);
+  var__main_gee=double.Parse (double.Parse (__main_valgee.Text,cul).ToString("0",cul),cul);
   // A GEE beyond 1000 m is rejected. HMaxGee is reset to 5 and focused so the user can retry with
   // a smaller rise.
   if (double.Parse (__main_valgee.Text,cul) > 1000) {
   __main_hmaxgee.Text="5";
   __main_hmaxgee.Focus();
   __main_valgee.Text="Errore, GEE > 1000 m, riduci HMaxGee!";} else {
-  __main_valgee.Text=" GEE = " +((l2="0".ToLower(cul)).StartsWith("d")?((int)(double.Parse (__main_valgee.Text,cul))).ToString(l2,cul):(double.Parse (__main_valgee.Text,cul)).ToString(l2,cul)) + " m         Dens.Sez. = " + ((l3="0.000".ToLower(cul)).StartsWith("d")?((int)(var__main_densez)).ToString(l3,cul):var__main_densez.ToString(l3,cul));
+  __main_valgee.Text=" GEE = " +double.Parse (__main_valgee.Text,cul).ToString("0",cul) + " m         Dens.Sez. = " + var__main_densez.ToString("0.000",cul);
   var__main_rgee=(int)MessageBox.Show(("Eseguito calcolo del GEE\r\nnelle condizioni:" + "\r\n" + "\r\nHMax = " + (__main_hmaxgee.Text) + " cm" + "\r\nQuota = " + (__main_quota.Value.ToString(cul)) + " metri" + "\r\nTemp. = " + (__main_temp.Value.ToString(cul)) + " °C" + "\r\n" + "\r\nGEE = " + (var__main_gee.ToString(cul)) + " metri" +"\r\n" + "\r\nVuoi il GEE come nuovo Zero?"),("Dens.Sezionale = " + var__main_densez.ToString(cul)),
   MessageBoxButtons.YesNo,MessageBoxIcon.None,MessageBoxDefaultButton.Button1);
   // A result of 6 is DialogResult.Yes. Only then is the rounded GEE written into the zero field,
@@ -266,13 +262,13 @@ public partial class b4p
   __main_mmtacca.Text="0";}
   ((del0)htSubs["_" + Other.FixRuntimeControlName("Calcmoa","main").ToLower(cul)])();return "";} catch (Exception e){ ShowError(e,"_main_accettascope_click");return "";}}
 
-  string __main_calcmoa() { string l0="";
+  string __main_calcmoa() {
   try{ if(__main_mmtacca.Text=="0") {
   ((int)MessageBox.Show("Controllare 'mm per Tacca' !","  Custom Reticles",
   MessageBoxButtons.OK,MessageBoxIcon.None,MessageBoxDefaultButton.Button1)).ToString(cul);}
   // Converts mm per mark at 100 m into MOA, using 29.089 mm per MOA, rounded to two decimals.
   // Example: 14.5 gives 0.4985, shown as "0.50".
-  __main_moatacca.Text= ((l0="0.00".ToLower(cul)).StartsWith("d")?((int)( double.Parse (__main_mmtacca.Text,cul) / 29.089)).ToString(l0,cul):( double.Parse (__main_mmtacca.Text,cul) / 29.089).ToString(l0,cul));
+  __main_moatacca.Text= ( double.Parse (__main_mmtacca.Text,cul) / 29.089).ToString("0.00",cul);
   return "";} catch (Exception e){ ShowError(e,"_main_calcmoa");return "";}}
 
 }

@@ -180,16 +180,14 @@ namespace Dbasic{
 
 
                         private String __main_button12_click() {
- string output = "";
  try{
 
  // Commas become dots so that either decimal separator parses with the fixed culture.
  __main_mmconv3.Text = __main_mmconv3.Text.Replace( ','.ToString(cul), '.'.ToString(cul));
  __main_distcalcbis.Text = __main_distcalcbis.Text.Replace( ','.ToString(cul), '.'.ToString(cul));
- output = "0.00".ToLower(cul);
  // The /100 and *100 cancel, so the result is mm divided by metres. For example, 50 mm at 100 m
  // gives "0.50".
- __main_milconv.Text = output[0] != 'd' ? (Double.Parse(__main_mmconv3.Text, cul) / 100d * 100d / Double.Parse(__main_distcalcbis.Text, cul)).ToString(output, cul) : ((int)(Double.Parse(__main_mmconv3.Text, cul) / 100d * 100d / Double.Parse(__main_distcalcbis.Text, cul))).ToString(output, cul);
+ __main_milconv.Text = (Double.Parse(__main_mmconv3.Text, cul) / 100d * 100d / Double.Parse(__main_distcalcbis.Text, cul)).ToString("0.00", cul);
  return "";
  }
  catch(Exception e){
@@ -200,15 +198,13 @@ namespace Dbasic{
 
 
                         private String __main_button13_click() {
- string output = "";
  try{
 
  __main_milconvbis.Text = __main_milconvbis.Text.Replace( ','.ToString(cul), '.'.ToString(cul));
  __main_distcalcbis.Text = __main_distcalcbis.Text.Replace( ','.ToString(cul), '.'.ToString(cul));
- output = "0".ToLower(cul);
  // The *100 and /100 cancel, so the result is the angle times metres, rounded to whole mm. For
  // example, 0.5 at 100 m gives "50".
- __main_mmconv4.Text = output[0] != 'd' ? (Double.Parse(__main_milconvbis.Text, cul) * 100d * Double.Parse(__main_distcalcbis.Text, cul) / 100d).ToString(output, cul) : ((int)(Double.Parse(__main_milconvbis.Text, cul) * 100d * Double.Parse(__main_distcalcbis.Text, cul) / 100d)).ToString(output, cul);
+ __main_mmconv4.Text = (Double.Parse(__main_milconvbis.Text, cul) * 100d * Double.Parse(__main_distcalcbis.Text, cul) / 100d).ToString("0", cul);
  return "";
  }
  catch(Exception e){
@@ -219,7 +215,7 @@ namespace Dbasic{
 
 
                         private String __main_tabellaltri_click() {
- string output = "";string output_2 = "";string output_3 = "";string output_4 = "";string output_5 = "";string output_6 = "";string output_7 = "";string output_8 = "";string output_9 = "";string output_10 = "";string output_11 = "";double z, _end, _step;
+ double _end, _step;
  try{
 
  __main_tabbalbis.show();
@@ -317,28 +313,24 @@ if((double)(double)__main_ingrrealetris.Value > Double.Parse(__main_ingrmax.Text
  System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
  __main_tabbis.AddRow(new object[]{"   [metri]", "     [cm]", "  [joule]", "    [m/s]"});
  var__main_conta = (double)(double)__main_distanza.Value;
- z = (double)(double)__main_delta.Value;
  // The end is DistMax minus Delta because the counter trails the computed distance by one step.
  // The last row therefore never goes past DistMax.
  _end = (double)(double)__main_distmax.Value - (double)(double)__main_delta.Value;
- _step = z;
+ _step = (double)__main_delta.Value;
  // The counter only bounds the number of passes. The distance actually used comes from the
  // Distanza control, which is truncated to an integer on every step.
  for (var__main_conta = (double)(double)__main_distanza.Value; (_step > 0 && var__main_conta <= _end) || (_step < 0 && var__main_conta >= _end); var__main_conta = (double)(var__main_conta + _step) ){
  __main_distanza.Value = (decimal)(int)((double)(double)__main_distanza.Value + (double)(double)__main_delta.Value);
 ((del0)htSubs["_" + Other.FixRuntimeControlName("Calcolo","main").ToLower(cul)])();
- output = "0.0".ToLower(cul);
  // The impact value is rounded to one decimal through a format-and-parse round trip. The click
  // count below is then computed from this rounded value, not from the raw one.
- var__main_impatto = Double.Parse(output[0] != 'd' ? var__main_impatto.ToString(output, cul) : ((int)var__main_impatto).ToString(output, cul), cul);
- output_2 = "0.0".ToLower(cul);
+ var__main_impatto = Double.Parse(var__main_impatto.ToString("0.0", cul), cul);
  // Clicks are the negated impact divided by the click value scaled by distance in hundreds of
  // metres. With impact -12.0 cm, a click value of 1 and 200 m, this gives -12.0 / 2 = 6.0.
- var__main_click = Double.Parse(output_2[0] != 'd' ? ((0d - var__main_impatto) / (var__main_valclick * (double)(double)__main_distanza.Value / 100d)).ToString(output_2, cul) : ((int)((0d - var__main_impatto) / (var__main_valclick * (double)(double)__main_distanza.Value / 100d))).ToString(output_2, cul), cul);
- output_3 = "0.00".ToLower(cul);
+ var__main_click = Double.Parse(((0d - var__main_impatto) / (var__main_valclick * (double)__main_distanza.Value / 100d)).ToString("0.0", cul), cul);
  // The reticle mark is the vertical angle divided by the angle per mark, plus the offset. It is
  // then scaled by real over maximum magnification. At equal magnifications the divisor is 1.
- var__main_tick = Double.Parse(output_3[0] != 'd' ? ((var__main_moavert / Double.Parse(__main_moatacca.Text, cul) + Double.Parse(__main_offset.Text, cul)) / (Double.Parse(__main_ingrmax.Text, cul) / Double.Parse(__main_ingrreale.Text, cul))).ToString(output_3, cul) : ((int)((var__main_moavert / Double.Parse(__main_moatacca.Text, cul) + Double.Parse(__main_offset.Text, cul)) / (Double.Parse(__main_ingrmax.Text, cul) / Double.Parse(__main_ingrreale.Text, cul)))).ToString(output_3, cul), cul);
+ var__main_tick = Double.Parse(((var__main_moavert / Double.Parse(__main_moatacca.Text, cul) + Double.Parse(__main_offset.Text, cul)) / (Double.Parse(__main_ingrmax.Text, cul) / Double.Parse(__main_ingrreale.Text, cul))).ToString("0.00", cul), cul);
  // Both branches add identical rows. They differ only in grid line colour (red here, black below)
  // and in marking var__main_ticknd as not available. This branch runs when the reticle index is
  // above 5 or checkbox7 is unchecked.
@@ -346,41 +338,33 @@ if((double)(double)__main_ingrrealetris.Value > Double.Parse(__main_ingrmax.Text
  __main_tab.TableStyles[0].GridLineColor = System.Drawing.Color.Red;
  __main_tabbis.TableStyles[0].GridLineColor = System.Drawing.Color.Red;
  var__main_ticknd = "n.d.";
- output_4 = "0".ToLower(cul);
- output_5 = "0.0".ToLower(cul);
- output_6 = "0".ToLower(cul);
- output_7 = "0".ToLower(cul);
  // The first cell pairs the slant distance with its horizontal component, distance times the
  // cosine of the site angle converted from degrees to radians. At 200 m and 30 degrees this gives
  // "200, 173".
- __main_tab.AddRow(new object[]{__main_distanza.Value.ToString(cul) + ", " + (output_4[0] != 'd' ? ((double)(double)__main_distanza.Value * System.Math.Cos((double)(double)__main_angsito.Value * 0.017453277777777776)).ToString(output_4, cul) : ((int)((double)(double)__main_distanza.Value * System.Math.Cos((double)(double)__main_angsito.Value * 0.017453277777777776))).ToString(output_4, cul))
+ __main_tab.AddRow(new object[]{__main_distanza.Value.ToString(cul) + ", " + ((double)__main_distanza.Value * System.Math.Cos((double)__main_angsito.Value * 0.017453277777777776)).ToString("0", cul)
 , "  " + var__main_impatto.ToString(cul)
 , " " + var__main_click.ToString(cul)
 , "  " + var__main_tick.ToString(cul)});
  // The drop value is converted from inches to cm with 2.54. The speed is converted from feet per
  // second to m/s with 3.28084.
  __main_tabbis.AddRow(new object[]{"    " + __main_distanza.Value.ToString(cul)
-, "    " + (output_5[0] != 'd' ? (var__main_df * 2.54).ToString(output_5, cul) : ((int)(var__main_df * 2.54)).ToString(output_5, cul))
-, "  " + (output_6[0] != 'd' ? var__main_en.ToString(output_6, cul) : ((int)var__main_en).ToString(output_6, cul))
-, "    " + (output_7[0] != 'd' ? (var__main_u / 3.28084).ToString(output_7, cul) : ((int)(var__main_u / 3.28084)).ToString(output_7, cul))});
+, "    " + (var__main_df * 2.54).ToString("0.0", cul)
+, "  " + var__main_en.ToString("0", cul)
+, "    " + (var__main_u / 3.28084).ToString("0", cul)});
  // The wind note is rewritten on every row. Only the text from the last row stays.
  __main_nota.Text = " Velocità del Vento = " + __main_velvento.Text + " m/s";
  }
  else{
  __main_tab.TableStyles[0].GridLineColor = System.Drawing.Color.Black;
  __main_tabbis.TableStyles[0].GridLineColor = System.Drawing.Color.Black;
- output_8 = "0".ToLower(cul);
- output_9 = "0.0".ToLower(cul);
- output_10 = "0".ToLower(cul);
- output_11 = "0".ToLower(cul);
- __main_tab.AddRow(new object[]{__main_distanza.Value.ToString(cul) + ", " + (output_8[0] != 'd' ? ((double)(double)__main_distanza.Value * System.Math.Cos((double)(double)__main_angsito.Value * 0.017453277777777776)).ToString(output_8, cul) : ((int)((double)(double)__main_distanza.Value * System.Math.Cos((double)(double)__main_angsito.Value * 0.017453277777777776))).ToString(output_8, cul))
+ __main_tab.AddRow(new object[]{__main_distanza.Value.ToString(cul) + ", " + ((double)__main_distanza.Value * System.Math.Cos((double)__main_angsito.Value * 0.017453277777777776)).ToString("0", cul)
 , "  " + var__main_impatto.ToString(cul)
 , " " + var__main_click.ToString(cul)
 , "  " + var__main_tick.ToString(cul)});
  __main_tabbis.AddRow(new object[]{"    " + __main_distanza.Value.ToString(cul)
-, "    " + (output_9[0] != 'd' ? (var__main_df * 2.54).ToString(output_9, cul) : ((int)(var__main_df * 2.54)).ToString(output_9, cul))
-, "  " + (output_10[0] != 'd' ? var__main_en.ToString(output_10, cul) : ((int)var__main_en).ToString(output_10, cul))
-, "    " + (output_11[0] != 'd' ? (var__main_u / 3.28084).ToString(output_11, cul) : ((int)(var__main_u / 3.28084)).ToString(output_11, cul))});
+, "    " + (var__main_df * 2.54).ToString("0.0", cul)
+, "  " + var__main_en.ToString("0", cul)
+, "    " + (var__main_u / 3.28084).ToString("0", cul)});
  __main_nota.Text = " Velocità del Vento = " + __main_velvento.Text + " m/s";
  }
  }

@@ -438,12 +438,6 @@ namespace Dbasic {
             }
         }
         string __main_altri_click() {
-            string Tmp0 = "";
-            string Tmp1 = "";
-            string Tmp2 = "";
-            string Tmp3 = "";
-            string Tmp4 = "";
-            string Tmp5 = "";
             try {
                 var__main_oldist = (double)__main_distanza.Value;
                 ((del0)htSubs[("_" + Other.FixRuntimeControlName("Leggi", "main")).ToLower(cul)])();
@@ -455,16 +449,14 @@ namespace Dbasic {
                 ((del0)htSubs[("_" + Other.FixRuntimeControlName("Scrivi", "main")).ToLower(cul)])();
                 // The distance values are held in inches, and 2.54 converts them to centimetres;
                 // for example, 3.0 in becomes 7.6 cm. Velocity is held in feet per second and is
-                // divided by 3.28084 to give m/s; for example, 2800 ft/s becomes 853 m/s. Each
-                // test on 'd' is false because none of these format strings starts with "d", so
-                // the value is formatted as a double.
-                __main_vento.Text = "  " + ((Tmp0 = "0.0".ToLower(cul))[0] == 'd' ? ((int)(var__main_df * 2.54)).ToString(Tmp0, cul) : (var__main_df * 2.54).ToString(Tmp0, cul)) + " cm";
-                __main_energia.Text = "  " + ((Tmp1 = "0".ToLower(cul))[0] == 'd' ? ((int)var__main_en).ToString(Tmp1, cul) : var__main_en.ToString(Tmp1, cul)) + " Joule";
-                __main_velimp.Text = "  " + ((Tmp2 = "0".ToLower(cul))[0] == 'd' ? ((int)(var__main_u / 3.28084)).ToString(Tmp2, cul) : (var__main_u / 3.28084).ToString(Tmp2, cul)) + " m/s";
-                __main_truedrop.Text = "  " + ((Tmp3 = "0.0".ToLower(cul))[0] == 'd' ? ((int)(var__main_d * 2.54)).ToString(Tmp3, cul) : (var__main_d * 2.54).ToString(Tmp3, cul)) + " cm";
-                __main_scartosito.Text = "  " + ((Tmp4 = "0.0".ToLower(cul))[0] == 'd' ? ((int)var__main_scarto).ToString(Tmp4, cul) : var__main_scarto.ToString(Tmp4, cul)) + " cm";
+                // divided by 3.28084 to give m/s; for example, 2800 ft/s becomes 853 m/s.
+                __main_vento.Text = "  " + (var__main_df * 2.54).ToString("0.0", cul) + " cm";
+                __main_energia.Text = "  " + var__main_en.ToString("0", cul) + " Joule";
+                __main_velimp.Text = "  " + (var__main_u / 3.28084).ToString("0", cul) + " m/s";
+                __main_truedrop.Text = "  " + (var__main_d * 2.54).ToString("0.0", cul) + " cm";
+                __main_scartosito.Text = "  " + var__main_scarto.ToString("0.0", cul) + " cm";
                 // The flight time is shown to six decimals, for example 0.412345 sec.
-                __main_tempovolo.Text = "  " + ((Tmp5 = "0.000000".ToLower(cul))[0] == 'd' ? ((int)var__main_t).ToString(Tmp5, cul) : var__main_t.ToString(Tmp5, cul)) + " sec";
+                __main_tempovolo.Text = "  " + var__main_t.ToString("0.000000", cul) + " sec";
                 __main_valgee.Text = "Hmax GEE? poi Cliccare <Calcola GEE>";
                 __main_altrivalori.show();
                 __main_ritornaaltri.Focus();
