@@ -140,10 +140,9 @@ namespace Dbasic
 						{
 							this.__main_distmin.Value = (decimal)(int)(double)this.__main_delta.Value;
 						}
-						decimal value = this.__main_angsitobis.Value;
 						// A nonzero value makes the first table draw in yellow on a dark
 						// background, so the slope is visible in the results.
-						if (value.ToString(b4p.cul) != "0")
+						if (this.__main_angsitobis.Value.ToString(b4p.cul) != "0")
 						{
 							this.__main_tab.propColor = Color.FromArgb(128, 64, 64);
 							this.__main_tab.TableStyles[0].ForeColor = Color.FromArgb(255, 255, 0);
@@ -169,15 +168,14 @@ namespace Dbasic
 						// so it stays at the top.
 						this.__main_tabbis.AddRow(values);
 						this.var__main_conta = (double)this.__main_distanza.Value;
-						double num = (double)this.__main_delta.Value;
+						double step = (double)this.__main_delta.Value;
 						// The loop bound is the end distance minus one step, because the distance
 						// is raised at the top of each pass. With a start of 50, a step of 10 and
 						// an end of 200, the counter runs 40 to 190 and the rows run 50 to 200.
-						double num2 = (double)this.__main_distmax.Value - (double)this.__main_delta.Value;
-						double num3 = this.var__main_conta;
+						double end = (double)this.__main_distmax.Value - (double)this.__main_delta.Value;
 						// With a positive step this counts up. The step is always at least 1 here,
 						// so the descending branch never runs.
-						while (num > 0.0 ? num3 <= num2 : num3 >= num2)
+						while (step > 0.0 ? this.var__main_conta <= end : this.var__main_conta >= end)
 						{
 							// Truncated to an integer on every pass, so fractional steps can drift
 							// the shown distance away from the double counter.
@@ -237,11 +235,9 @@ namespace Dbasic
 								});
 								this.__main_nota.Text = " Velocità del Vento = " + this.__main_velvento.Text + " m/s";
 							}
-							num3 = this.var__main_conta;
 							// Steps the double counter. The loop test uses this counter, not the
 							// integer-truncated distance control.
-							this.var__main_conta = num3 + num;
-							num3 = this.var__main_conta;
+							this.var__main_conta = this.var__main_conta + step;
 						}
 						Cursor.Current = Cursors.Default;
 					}
@@ -301,12 +297,12 @@ namespace Dbasic
 			try
 			{
 				bool flag = false;
-				string text7 = this.__main_numtacche.Value.ToString(b4p.cul);
+				string selectedMarks = this.__main_numtacche.Value.ToString(b4p.cul);
 				// Runs at most twice. An empty count is changed to "0", which matches no case and
 				// then exits with the box unchanged.
 				while (true)
 				{
-					if (text7 == "6")
+					if (selectedMarks == "6")
 					{
 						// The checks compare text with the formatted product, so "4.0" fails where
 						// 2 × 2 formats as "4". The fourth and sixth marks are checked against the
@@ -321,7 +317,7 @@ namespace Dbasic
 						}
 						flag = true;
 					}
-					else if (text7 == "5")
+					else if (selectedMarks == "5")
 					{
 						if (this.__main_mm2.Text == (double.Parse(this.__main_mm1.Text, b4p.cul) * 2.0).ToString(b4p.cul) && this.__main_mm3.Text == (double.Parse(this.__main_mm1.Text, b4p.cul) * 3.0).ToString(b4p.cul) && this.__main_mm4.Text == (double.Parse(this.__main_mm2.Text, b4p.cul) * 2.0).ToString(b4p.cul) && this.__main_mm5.Text == (double.Parse(this.__main_mm1.Text, b4p.cul) * 5.0).ToString(b4p.cul))
 						{
@@ -333,7 +329,7 @@ namespace Dbasic
 						}
 						flag = true;
 					}
-					else if (text7 == "4")
+					else if (selectedMarks == "4")
 					{
 						if (this.__main_mm2.Text == (double.Parse(this.__main_mm1.Text, b4p.cul) * 2.0).ToString(b4p.cul) && this.__main_mm3.Text == (double.Parse(this.__main_mm1.Text, b4p.cul) * 3.0).ToString(b4p.cul) && this.__main_mm4.Text == (double.Parse(this.__main_mm2.Text, b4p.cul) * 2.0).ToString(b4p.cul))
 						{
@@ -345,7 +341,7 @@ namespace Dbasic
 						}
 						flag = true;
 					}
-					else if (text7 == "3")
+					else if (selectedMarks == "3")
 					{
 						if (this.__main_mm2.Text == (double.Parse(this.__main_mm1.Text, b4p.cul) * 2.0).ToString(b4p.cul) && this.__main_mm3.Text == (double.Parse(this.__main_mm1.Text, b4p.cul) * 3.0).ToString(b4p.cul))
 						{
@@ -357,7 +353,7 @@ namespace Dbasic
 						}
 						flag = true;
 					}
-					else if (text7 == "2")
+					else if (selectedMarks == "2")
 					{
 						if (this.__main_mm2.Text == (double.Parse(this.__main_mm1.Text, b4p.cul) * 2.0).ToString(b4p.cul))
 						{
@@ -369,11 +365,11 @@ namespace Dbasic
 						}
 						flag = true;
 					}
-					if (flag || !(text7 == ""))
+					if (flag || !(selectedMarks == ""))
 					{
 						break;
 					}
-					text7 = "0";
+					selectedMarks = "0";
 				}
 				// 29.089 mm per minute is about the size of one angular minute at 100 m, so 29.089
 				// mm gives 1.00.

@@ -301,10 +301,10 @@ namespace Dbasic {
                 }
                 // endif
                 _result="";
-            } catch (Exception e7) {
+            } catch (Exception e) {
 				// Any failure, such as text that won't parse, is reported here and returns an
 				// empty result. Outputs already written stay on the form.
-				ShowError(e7, "_main_calcolo");
+				ShowError(e, "_main_calcolo");
 				_result="";
 			}// end try
 			return _result;
