@@ -86,7 +86,7 @@ namespace Dbasic
 							__main_vel2.Value = 562;
 							__main_dist12.Value = 300;
 							__main_kbal.Text = " Errore";
-							((int)MessageBox.Show("La velocità alla bocca deve essere > di 100 m/s e < di 1350 m/s", "Wolf_Pocket", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1)).ToString(cul);
+							MessageBox.Show("La velocità alla bocca deve essere > di 100 m/s e < di 1350 m/s", "Wolf_Pocket", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
 							Cursor.Current = Cursors.Default;
 							return "";
 						}

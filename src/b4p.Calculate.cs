@@ -233,8 +233,8 @@ public partial class b4p
   __main_tacca6.Text="Tacca 6";
   __main_calctacche.Text="Ret. Specif.";
   __main_mm1.Focus();
-  ((int)MessageBox.Show("Le sei celle grigie devono SEMPRE contenere un valore numerico!\r\n" + "Con il Ret. Specifico selezionare il numero di tacche (da 2 a 6 )","Wolf_Pocket",
-  MessageBoxButtons.OK,MessageBoxIcon.None,MessageBoxDefaultButton.Button1)).ToString(cul);
+  MessageBox.Show("Le sei celle grigie devono SEMPRE contenere un valore numerico!\r\n" + "Con il Ret. Specifico selezionare il numero di tacche (da 2 a 6 )","Wolf_Pocket",
+  MessageBoxButtons.OK,MessageBoxIcon.None,MessageBoxDefaultButton.Button1);
   __main_mm1.Enabled=true;
   __main_mm2.Enabled=true;
   __main_mm3.Enabled=true;
@@ -257,15 +257,15 @@ public partial class b4p
   // Empty text, a single space or a negative value is replaced by "0". Calcmoa then warns about
   // that zero instead of failing to parse. Any other non-numeric text still throws.
   if( __main_mmtacca.Text==""||__main_mmtacca.Text==" "|| double.Parse (__main_mmtacca.Text,cul)<0) {
-  ((int)MessageBox.Show("Inserire il valore\r\n 'mm per Tacca'!","  Custom Reticles",
-  MessageBoxButtons.OK,MessageBoxIcon.None,MessageBoxDefaultButton.Button1)).ToString(cul);
+  MessageBox.Show("Inserire il valore\r\n 'mm per Tacca'!","  Custom Reticles",
+  MessageBoxButtons.OK,MessageBoxIcon.None,MessageBoxDefaultButton.Button1);
   __main_mmtacca.Text="0";}
   ((del0)htSubs["_" + Other.FixRuntimeControlName("Calcmoa","main").ToLower(cul)])();return "";} catch (Exception e){ ShowError(e,"_main_accettascope_click");return "";}}
 
   string __main_calcmoa() {
   try{ if(__main_mmtacca.Text=="0") {
-  ((int)MessageBox.Show("Controllare 'mm per Tacca' !","  Custom Reticles",
-  MessageBoxButtons.OK,MessageBoxIcon.None,MessageBoxDefaultButton.Button1)).ToString(cul);}
+  MessageBox.Show("Controllare 'mm per Tacca' !","  Custom Reticles",
+  MessageBoxButtons.OK,MessageBoxIcon.None,MessageBoxDefaultButton.Button1);}
   // Converts mm per mark at 100 m into MOA, using 29.089 mm per MOA, rounded to two decimals.
   // Example: 14.5 gives 0.4985, shown as "0.50".
   __main_moatacca.Text= ( double.Parse (__main_mmtacca.Text,cul) / 29.089).ToString("0.00",cul);

@@ -356,7 +356,7 @@ namespace Dbasic {
         string __main_accettadati_click() {
             try {
                 if (__main_coeffbal.Text == " ???") {
-                ((int)MessageBox.Show("Digitare valore Coeff. Balistico !", "", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1)).ToString(cul);
+                MessageBox.Show("Digitare valore Coeff. Balistico !", "", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
                 } else {
                 // Commas are replaced by dots so that these fields parse with cul whatever decimal
                 // separator the user typed, for example "9,7" becomes "9.7".
@@ -377,9 +377,9 @@ namespace Dbasic {
                 // A red zero field means the zero distance came from var__main_gee rather than
                 // from what the user typed.
                 if (__main_zero.BackColor.ToArgb() == Color.Red.ToArgb()) {
-                ((int)MessageBox.Show("Nuovo Azzeramento\r\n    a " + var__main_gee.ToString(cul) + " metri", "Wolf_Pocket", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1)).ToString(cul);
+                MessageBox.Show("Nuovo Azzeramento\r\n    a " + var__main_gee.ToString(cul) + " metri", "Wolf_Pocket", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
                 } else {
-                ((int)MessageBox.Show("Azzeramento\r\n a " + __main_zero.Text + " metri", "Wolf_Pocket", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1)).ToString(cul);
+                MessageBox.Show("Azzeramento\r\n a " + __main_zero.Text + " metri", "Wolf_Pocket", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
                 }
                 __main_zero.BackColor = Color.FromArgb(255, 255, 255);
                 __main_balistica.show();
@@ -444,7 +444,7 @@ namespace Dbasic {
                 // Empty drop or marks fields mean no calculation has run yet, so the extra values
                 // would come from stale variables.
                 if (__main_caduta.Text == "" || __main_tacche.Text == "") {
-                ((int)MessageBox.Show("Prima devi cliccare\r\n    < Calcola >", "Wolf_Pocket", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1)).ToString(cul);
+                MessageBox.Show("Prima devi cliccare\r\n    < Calcola >", "Wolf_Pocket", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
                 } else {
                 ((del0)htSubs[("_" + Other.FixRuntimeControlName("Scrivi", "main")).ToLower(cul)])();
                 // The distance values are held in inches, and 2.54 converts them to centimetres;
