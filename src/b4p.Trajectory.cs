@@ -102,7 +102,7 @@ namespace Dbasic {
                     var__main_zm=double.Parse(__main_zero.Text, cul);
                     var__main_zx=var__main_zm*3.28084;
                     // The velocity is divided by the temperature factor before the drag-table
-                    // lookup. Line 132 multiplies by a again to get back to real velocity.
+                    // lookup. u=ua*a below multiplies by a again to get back to real velocity.
                     var__main_va=var__main_v/var__main_a;
                     var__main_lm=(double)(__main_distanza.Value);
                     var__main_lx=var__main_lm*3.28084;
@@ -161,7 +161,7 @@ namespace Dbasic {
                     var__main_hm=var__main_ym-0.4*var__main_h;
                     var__main_df=176*(var__main_t-var__main_x/var__main_v);
                     var__main_mm=2*(var__main_en/var__main_u);
-                    // At the muzzle x is 0, which would make the division at line 146 divide by
+                    // At the muzzle x is 0, which would make the division below divide by
                     // zero. The string comparison only matches an exact 0.
                     if(LCompareEqual(var__main_x.ToString(cul),"0"))
                      {
